@@ -1,0 +1,433 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Aspose.Email;
+using Aspose.Email.Calendar;
+using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Pst;
+namespace TeldeRen
+{
+	public class ExportSelectedMails : Form
+	{
+		private List<MapiMessage> SelectedMessages;
+		private string DestinationPath;
+		private string Format;
+		private string NammingConvention;
+		private string OstFilePath;
+		private string FolderName;
+		private Thread ExportingThread;
+		/// <summary>
+		/// Characters replaced with '-' in subject and sender before they go into a file name. The
+		/// list covers those Windows forbids in names plus a few more.
+		/// </summary>
+		private char[] ic = new char[14]
+		{
+			'\\',
+			'/',
+			':',
+			'*',
+			'?',
+			'"',
+			'<',
+			'>',
+			'|',
+			'[',
+			']',
+			'^',
+			'`',
+			'~'
+		};
+		private char[] c = new char[13]
+		{
+			'0',
+			'1',
+			'2',
+			'3',
+			'4',
+			'5',
+			'6',
+			'7',
+			'8',
+			'9',
+			'(',
+			')',
+			' '
+		};
+		private IContainer components = null;
+		private Label labelDate;
+		private Label labelSubject;
+		private Label labelFrom;
+		private PictureBox pictureBox1;
+		private Button btnAbort;
+		private Label labelProgress;
+		private ProgressBar progressBarExport;
+		/// <summary>
+		/// Export starts on its own thread as soon as the form is built, so the window may not be
+		/// shown yet when work begins.
+		/// </summary>
+		public ExportSelectedMails(List<MapiMessage> messages, string namming, string path, string ostpath, string foldername, string format)
+		{
+			InitializeComponent();
+			SelectedMessages = messages;
+			NammingConvention = namming;
+			DestinationPath = path;
+			Format = format;
+			OstFilePath = ostpath;
+			FolderName = foldername;
+			ExportingThread = new Thread(Export);
+			ExportingThread.Start();
+		}
+		private void Export()
+		{
+			try
+			{
+				// The handle may not exist yet on this first call, and Invoke would then throw.
+				// The catch lets the export go on without this initial setup.
+				Invoke(new MethodInvoker(delegate
+				{
+					progressBarExport.Value = 1;
+					// Maximum is Count + 1 and the bar starts at 1, so 3 messages give Maximum 4.
+					// After the last message the bar reaches 4.
+					progressBarExport.Maximum = SelectedMessages.Count + 1;
+				}));
+			}
+			catch (Exception)
+			{
+			}
+			// "pst" writes one archive. Any other format writes one file per message.
+			if (Format == "pst")
+			{
+				ExportPst();
+			}
+			else
+			{
+				foreach (MapiMessage SelectedMessage in SelectedMessages)
+				{
+					ExportMessage(SelectedMessage);
+					Invoke(new MethodInvoker(delegate
+					{
+						// ProgressBar throws if Value goes past Maximum, so each step is capped.
+						if (progressBarExport.Value < progressBarExport.Maximum)
+						{
+							progressBarExport.Value++;
+						}
+					}));
+				}
+			}
+			Invoke(new MethodInvoker(delegate
+			{
+				progressBarExport.Value = progressBarExport.Maximum;
+				labelProgress.Text = "[ Export Completed.. ]";
+				// Setting DialogResult closes the form if it was opened with ShowDialog.
+				base.DialogResult = DialogResult.OK;
+			}));
+		}
+		private void ExportMessage(MapiMessage message)
+		{
+			Invoke(new MethodInvoker(delegate
+			{
+				labelProgress.Text = "[ Exporting Into " + Format + " ]";
+				labelDate.Text = message.DeliveryTime.ToLongDateString();
+				labelFrom.Text = message.SenderName + " < " + message.SenderEmailAddress + " > ";
+				labelSubject.Text = message.Subject;
+			}));
+			try
+			{
+				string Subject = message.Subject;
+				if (Subject == "" || Subject == null)
+				{
+					// An empty or null subject becomes "(no subject)".
+					Subject = "(no subject)";
+				}
+				else
+				{
+					char[] ic = this.ic;
+					foreach (char oldChar in ic)
+					{
+						Subject = Subject.Replace(oldChar, '-');
+					}
+				}
+				string From = message.SenderEmailAddress;
+				// A null or empty sender address stays as it is, so a From pattern gives "[]".
+				if (!string.IsNullOrEmpty(From))
+				{
+					foreach (char fromChar in this.ic)
+					{
+						From = From.Replace(fromChar, '-');
+					}
+				}
+				switch (NammingConvention)
+				{
+				case "Subject":
+					SaveAs(message, DestinationPath + "/" + Subject, Format);
+					break;
+				case "Subject+Date(YYYY-MM-DD)":
+					// The "s" format starts with yyyy-MM-dd, so the first 10 characters are the
+					// date, e.g. "2021-03-05".
+					SaveAs(message, DestinationPath + "/" + (Subject + " (" + message.DeliveryTime.ToString("s").Substring(0, 10) + ")").Replace(":", "-"), Format);
+					break;
+				case "Subject+Date(DD-MM-YYYY)":
+					// "d" uses the current culture's short date pattern. The day, month and year
+					// order follows that culture, not the pattern name. Under en-US, 3/5/2021
+					// becomes 3-5-2021.
+					SaveAs(message, DestinationPath + "/" + (Subject + " (" + message.DeliveryTime.ToString("d").Replace('/', '-') + ")").Replace(":", "-"), Format);
+					break;
+				case "Date(YYYY-MM-DD)+Subject":
+					SaveAs(message, DestinationPath + "/" + (" (" + message.DeliveryTime.ToString("s").Substring(0, 10) + ") " + Subject).Replace(":", "-"), Format);
+					break;
+				case "From+Subject+Date(DD-MM-YYYY)":
+					SaveAs(message, DestinationPath + "/" + ("[" + From + "]-" + Subject + " (" + message.DeliveryTime.ToString("d").Replace('/', '-') + ")").Replace(":", "-"), Format);
+					break;
+				case "From+Subject+Date(YYYY-MM-DD)":
+					SaveAs(message, DestinationPath + "/" + ("[" + From + "]-" + Subject + " (" + message.DeliveryTime.ToString("s").Substring(0, 10) + ")").Replace(":", "-"), Format);
+					break;
+				case "Date(DD-MM-YYYY)+From+Subject":
+					SaveAs(message, DestinationPath + "/" + (" (" + message.DeliveryTime.ToString("d").Replace('/', '-') + ") [" + From + "]-" + Subject).Replace(":", "-"), Format);
+					break;
+				case "Date(YYYY-MM-DD)+From+Subject":
+					SaveAs(message, DestinationPath + "/" + (" (" + message.DeliveryTime.ToString("s").Substring(0, 10) + ") [" + From + "]" + Subject).Replace(":", "-"), Format);
+					break;
+				// Unknown patterns fall back to Subject plus the culture short date.
+				default:
+					SaveAs(message, DestinationPath + "/" + (Subject + " (" + message.DeliveryTime.ToString("d").Replace('/', '-') + ")").Replace(":", "-"), Format);
+					break;
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+		private void ExportPst()
+		{
+			Invoke(new MethodInvoker(delegate
+			{
+				labelProgress.Text = "[ Exporting Into " + Format + " ]";
+			}));
+			// The archive name is the source file's base name plus the current time with ':' and
+			// '/' removed. "Inbox" at 14:30:05 under an HH:mm:ss pattern gives "Inbox143005.pst".
+			using (PersonalStorage personalStorage = PersonalStorage.Create(DestinationPath + "/" + Path.GetFileNameWithoutExtension(OstFilePath) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".pst", FileFormatVersion.Unicode))
+			{
+				personalStorage.Store.ChangeDisplayName(Path.GetFileNameWithoutExtension(OstFilePath));
+				// Every selected message goes into this one subfolder under the root.
+				FolderInfo SelectedMessagesFolder = personalStorage.RootFolder.AddSubFolder(FolderName);
+				foreach (MapiMessage selectedMessage in SelectedMessages)
+				{
+					SelectedMessagesFolder.AddMessage(selectedMessage);
+					Invoke(new MethodInvoker(delegate
+					{
+						labelDate.Text = selectedMessage.DeliveryTime.ToLongDateString();
+						labelFrom.Text = selectedMessage.SenderName + " < " + selectedMessage.SenderEmailAddress + " > ";
+						labelSubject.Text = selectedMessage.Subject;
+						if (progressBarExport.Value < progressBarExport.Maximum)
+						{
+							progressBarExport.Value++;
+						}
+					}));
+				}
+			}
+		}
+		private void SaveAs(MapiMessage message, string path, string Format)
+		{
+			MailMessage mail = message.ToMailMessage(new MailConversionOptions
+			{
+				ConvertAsTnef = true
+			});
+			switch (Format)
+			{
+			case "emlx":
+				mail.Save(AppendFileNumberIfExists(path + ".emlx", ".emlx"), SaveOptions.DefaultEml);
+				break;
+			case "eml":
+				mail.Save(AppendFileNumberIfExists(path + ".eml", ".eml"), SaveOptions.DefaultEml);
+				break;
+			case "html":
+				mail.Save(AppendFileNumberIfExists(path + ".html", ".html"), SaveOptions.DefaultHtml);
+				break;
+			case "mhtml":
+				mail.Save(AppendFileNumberIfExists(path + ".mhtml", ".mhtml"), SaveOptions.DefaultMhtml);
+				break;
+			case "ics":
+				((MapiCalendar)message.ToMapiMessageItem()).Save(AppendFileNumberIfExists(path + ".ics", ".ics"), AppointmentSaveFormat.Ics);
+				break;
+			case "vcf":
+				((MapiContact)message.ToMapiMessageItem()).Save(AppendFileNumberIfExists(path + ".vcf", ".vcf"), ContactSaveFormat.VCard);
+				break;
+			case "rtf":
+				StreamWriter rtfFile = new StreamWriter(new FileStream(AppendFileNumberIfExists(path + ".rtf", ".rtf"), FileMode.Create));
+				rtfFile.Write(mail.Body);
+				rtfFile.Flush();
+				break;
+			default:
+				mail.Save(AppendFileNumberIfExists(path + ".eml", ".eml"), SaveOptions.DefaultEml);
+				break;
+			}
+		}
+		private string AppendFileNumberIfExists(string file, string ext)
+		{
+			if (File.Exists(file))
+			{
+				string folder = Path.GetDirectoryName(file);
+				string fileName = Path.GetFileNameWithoutExtension(file);
+				string fileExt = string.Empty;
+				// An empty ext means the extension is taken from the path itself.
+				if (ext == string.Empty)
+				{
+					fileExt = Path.GetExtension(file);
+				}
+				else
+				{
+					fileExt = ext;
+				}
+				int count = 0;
+				// This matches a trailing "(n)" on the base name. When found, numbering continues
+				// from n, and the existing space is kept. "Report (3).eml" becomes "Report
+				// (4).eml", while "Report.eml" becomes "Report (1).eml".
+				Regex ceckFileNumber = new Regex("\\(([0-9]+)\\)$");
+				Match found = ceckFileNumber.Match(fileName);
+				string spaceCharacter = " ";
+				if (found.Success)
+				{
+					spaceCharacter = string.Empty;
+					string NumString = found.Groups[1].Captures[0].Value;
+					count = int.Parse(NumString);
+					fileName = fileName.Replace("(" + NumString + ")", "");
+				}
+				while (true)
+				{
+					count++;
+					file = Path.Combine(folder, $"{fileName}{spaceCharacter}({count}){fileExt}");
+					if (!File.Exists(file))
+					{
+						break;
+					}
+				}
+			}
+			return file;
+		}
+		private void btnAbort_MouseEnter(object sender, EventArgs e)
+		{
+			btnAbort.BackColor = Color.FromArgb(67, 130, 197);
+			btnAbort.ForeColor = Color.White;
+		}
+		private void btnAbort_MouseLeave(object sender, EventArgs e)
+		{
+			btnAbort.BackColor = Color.White;
+			btnAbort.ForeColor = Color.FromArgb(67, 130, 197);
+		}
+		private void btnAbort_Click(object sender, EventArgs e)
+		{
+			if (ExportingThread != null)
+			{
+				// The export thread ends with ThreadAbortException. Files already written are left
+				// in place.
+				ExportingThread.Abort();
+				MessageBox.Show("Process Aborted!");
+				Close();
+			}
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		private void InitializeComponent()
+		{
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(TeldeRen.ExportSelectedMails));
+			this.labelDate = new System.Windows.Forms.Label();
+			this.labelSubject = new System.Windows.Forms.Label();
+			this.labelFrom = new System.Windows.Forms.Label();
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.btnAbort = new System.Windows.Forms.Button();
+			this.labelProgress = new System.Windows.Forms.Label();
+			this.progressBarExport = new System.Windows.Forms.ProgressBar();
+			((System.ComponentModel.ISupportInitialize)this.pictureBox1).BeginInit();
+			base.SuspendLayout();
+			this.labelDate.AutoSize = true;
+			this.labelDate.Location = new System.Drawing.Point(168, 78);
+			this.labelDate.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+			this.labelDate.Name = "labelDate";
+			this.labelDate.Size = new System.Drawing.Size(73, 17);
+			this.labelDate.TabIndex = 40;
+			this.labelDate.Text = "Date Time";
+			this.labelSubject.AutoSize = true;
+			this.labelSubject.Font = new System.Drawing.Font("Microsoft Sans Serif", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelSubject.Location = new System.Drawing.Point(168, 154);
+			this.labelSubject.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+			this.labelSubject.Name = "labelSubject";
+			this.labelSubject.Size = new System.Drawing.Size(89, 18);
+			this.labelSubject.TabIndex = 39;
+			this.labelSubject.Text = "SUBJECT : ";
+			this.labelFrom.AutoSize = true;
+			this.labelFrom.Location = new System.Drawing.Point(168, 114);
+			this.labelFrom.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+			this.labelFrom.Name = "labelFrom";
+			this.labelFrom.Size = new System.Drawing.Size(64, 17);
+			this.labelFrom.TabIndex = 38;
+			this.labelFrom.Text = "FROM  : ";
+			this.pictureBox1.Image = TeldeRen.Properties.Resources.profile_1;
+			this.pictureBox1.Location = new System.Drawing.Point(23, 71);
+			this.pictureBox1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+			this.pictureBox1.Name = "pictureBox1";
+			this.pictureBox1.Size = new System.Drawing.Size(108, 101);
+			this.pictureBox1.TabIndex = 37;
+			this.pictureBox1.TabStop = false;
+			this.btnAbort.BackColor = System.Drawing.Color.White;
+			this.btnAbort.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btnAbort.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.btnAbort.ForeColor = System.Drawing.Color.FromArgb(53, 146, 161);
+			this.btnAbort.Location = new System.Drawing.Point(303, 250);
+			this.btnAbort.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+			this.btnAbort.Name = "btnAbort";
+			this.btnAbort.Size = new System.Drawing.Size(140, 38);
+			this.btnAbort.TabIndex = 36;
+			this.btnAbort.Text = "Abort";
+			this.btnAbort.UseVisualStyleBackColor = false;
+			this.btnAbort.Click += new System.EventHandler(btnAbort_Click);
+			this.btnAbort.MouseEnter += new System.EventHandler(btnAbort_MouseEnter);
+			this.btnAbort.MouseLeave += new System.EventHandler(btnAbort_MouseLeave);
+			this.labelProgress.AutoSize = true;
+			this.labelProgress.Font = new System.Drawing.Font("Calibri", 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+			this.labelProgress.Location = new System.Drawing.Point(24, 16);
+			this.labelProgress.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+			this.labelProgress.Name = "labelProgress";
+			this.labelProgress.Size = new System.Drawing.Size(99, 23);
+			this.labelProgress.TabIndex = 35;
+			this.labelProgress.Text = "Exporting...";
+			this.progressBarExport.Location = new System.Drawing.Point(20, 201);
+			this.progressBarExport.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+			this.progressBarExport.Name = "progressBarExport";
+			this.progressBarExport.Size = new System.Drawing.Size(695, 28);
+			this.progressBarExport.TabIndex = 34;
+			base.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
+			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			base.ClientSize = new System.Drawing.Size(732, 293);
+			base.Controls.Add(this.labelDate);
+			base.Controls.Add(this.labelSubject);
+			base.Controls.Add(this.labelFrom);
+			base.Controls.Add(this.pictureBox1);
+			base.Controls.Add(this.btnAbort);
+			base.Controls.Add(this.labelProgress);
+			base.Controls.Add(this.progressBarExport);
+			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
+			base.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+			base.MaximizeBox = false;
+			this.MaximumSize = new System.Drawing.Size(750, 340);
+			base.MinimizeBox = false;
+			this.MinimumSize = new System.Drawing.Size(750, 340);
+			base.Name = "ExportSelectedMails";
+			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Import Selected Mails";
+			((System.ComponentModel.ISupportInitialize)this.pictureBox1).EndInit();
+			base.ResumeLayout(false);
+			base.PerformLayout();
+		}
+	}
+}

@@ -37,6 +37,7 @@ namespace TeldeRen
         char[] ic = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
 
         private Domino.NotesSession Session = null;
+        private NSFUtility NSF;
         private bool Demo;
         
 
@@ -309,7 +310,7 @@ namespace TeldeRen
         #region methods
 
         //Builds the folder tree of the NSF file and returns the number of items to export
-        private int GenerateTree(System.Windows.Forms.TreeView treeViewMail, NotesDatabase NSFDatabase, string NSFFilePath)
+        internal int GenerateTree(System.Windows.Forms.TreeView treeViewMail, NotesDatabase NSFDatabase, string NSFFilePath)
         {
             List<NotesView> Views = new List<NotesView>();
             List<NotesView> Calendar = new List<NotesView>();

@@ -55,6 +55,7 @@ namespace TeldeRen
         /// </summary>
         bool ExcludeAll = true;
         NotesSession Session;               // To Store Sesion
+        NSFUtility NSF;                     // To convert NSF documents
         long FileSize;                      // To get NSF File Size
         bool check = false;                 //Check if node has items
         /// <summary>

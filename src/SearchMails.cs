@@ -15,6 +15,7 @@ namespace TeldeRen
         #region Globel Declaration
         private Domino.NotesDatabase NSFDatabase;
         private Domino.NotesSession Session;
+        private NSFUtility NSF;
         private string folderId;
         private bool Selected = false;
         public bool Demo { get; set; }

@@ -1,7 +1,8 @@
 // Replacement for the mail library's core types (namespace Aspose.Email): MailMessage, the save
 // options and the licence class. Its package is not served here; this is written from the
-// program's calls and hands the MIME work to MimeKit.
-using System;
+// program's calls and hands the MIME work to MimeKit (see Tools.MimeWriter).
+using Aspose.Email.Tools;
+using MimeKit;
 
 namespace Aspose.Email
 {
@@ -50,15 +51,27 @@ namespace Aspose.Email
     /// <summary>A MIME message.</summary>
     public class MailMessage
     {
+        public MailMessage() : this(new MimeMessage())
+        {
+        }
+
+        internal MailMessage(MimeMessage mime)
+        {
+            Mime = mime;
+        }
+
+        internal MimeMessage Mime { get; private set; }
+
+        /// <summary>The text body.</summary>
         public string Body
         {
-            get { throw new NotImplementedException(); }
+            get { return Mime.TextBody ?? ""; }
         }
 
         /// <summary>Writes EML, EMLX, MSG, HTML or MHTML as the options say.</summary>
         public void Save(string path, SaveOptions options)
         {
-            throw new NotImplementedException();
+            MimeWriter.Save(Mime, path, options.SaveType);
         }
     }
 }

@@ -1,6 +1,9 @@
 // Replacement for the mail library's appointment, task and note items, written from the
 // program's calls. An appointment saves itself as an iCalendar event.
 using System;
+using System.IO;
+using System.Text;
+using Aspose.Email.Calendar;
 using Aspose.Email.Mapi;
 
 namespace Aspose.Email.Calendar
@@ -30,9 +33,9 @@ namespace Aspose.Email.Mapi
         public MapiRecipientCollection Attendees { get; private set; } = new MapiRecipientCollection();
 
         /// <summary>Writes the appointment as an iCalendar event.</summary>
-        public void Save(string path, Aspose.Email.Calendar.AppointmentSaveFormat format)
+        public void Save(string path, AppointmentSaveFormat format)
         {
-            throw new NotImplementedException();
+            File.WriteAllText(path, IcsWriter.Write(this), new UTF8Encoding(false));
         }
     }
 

@@ -3,7 +3,8 @@
 // task and note items that a message's class stands for.
 using System;
 using System.Collections.Generic;
-using Aspose.Email.Calendar;
+using Aspose.Email.Tasks;
+using Aspose.Email.Tools;
 
 namespace Aspose.Email.Mapi
 {
@@ -85,7 +86,11 @@ namespace Aspose.Email.Mapi
         /// <summary>A message that carries an item; its class follows the item's kind.</summary>
         public MapiMessage(IMapiMessageItem item) : this()
         {
-            throw new NotImplementedException();
+            this.item = item;
+            Subject = item.Subject;
+            Body = item.Body;
+            MessageClass = item is MapiContact ? "IPM.Contact" : item is MapiCalendar ? "IPM.Appointment"
+                : item is MapiTask ? "IPM.Task" : item is MapiNote ? "IPM.StickyNote" : MessageClass;
         }
 
         public string MessageClass { get; set; }
@@ -111,17 +116,18 @@ namespace Aspose.Email.Mapi
         /// <summary>Writes the message as .msg.</summary>
         public void Save(string path)
         {
-            throw new NotImplementedException();
+            Save(path, SaveOptions.DefaultMsg);
         }
 
         public void Save(string path, SaveOptions options)
         {
-            throw new NotImplementedException();
+            ToMailMessage(null).Save(path, options);
         }
 
+        /// <summary>The message as MIME; the options change nothing here.</summary>
         public MailMessage ToMailMessage(MailConversionOptions options)
         {
-            throw new NotImplementedException();
+            return new MailMessage(MimeWriter.ToMime(this));
         }
 
         /// <summary>The contact, appointment, task or note this message stands for, else itself.</summary>

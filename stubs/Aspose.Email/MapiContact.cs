@@ -1,6 +1,9 @@
 // Replacement for the mail library's contact item (namespace Aspose.Email.Mapi). A new contact has
 // every part in place, so reading any of them never throws; it saves itself as a vCard.
 using System;
+using System.IO;
+using System.Text;
+using Aspose.Email.Contacts;
 
 namespace Aspose.Email.Mapi
 {
@@ -141,7 +144,7 @@ namespace Aspose.Email.Mapi
         /// <summary>Writes the contact as a vCard.</summary>
         public void Save(string path, ContactSaveFormat format)
         {
-            throw new NotImplementedException();
+            File.WriteAllText(path, VCardWriter.Write(this), new UTF8Encoding(false));
         }
     }
 }

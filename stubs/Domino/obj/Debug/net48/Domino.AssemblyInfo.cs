@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("Interop.Domino")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+770a04e1bb8205228727f58bfec7a8606650705a")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+bf7af977b7545df38d48592d140ae9b145340ac3")]
 [assembly: System.Reflection.AssemblyProductAttribute("Interop.Domino")]
 [assembly: System.Reflection.AssemblyTitleAttribute("Interop.Domino")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]

@@ -44,11 +44,13 @@ namespace TeldeRen
             Cursor = Cursors.WaitCursor;
             List<string> found = new List<string>();
             FindNSFFiles(folder, found);
+            clbNSFFiles.BeginUpdate();
             clbNSFFiles.Items.Clear();
             foreach (string file in found)
             {
                 clbNSFFiles.Items.Add(file, true);
             }
+            clbNSFFiles.EndUpdate();
             Cursor = Cursors.Default;
             if (found.Count == 0)
             {

@@ -685,7 +685,7 @@ namespace TeldeRen
                     {
                         try
                         {
-                            if (Demo && count > 20)
+                            if (Demo && count >= 20)
                             {
                                 break;
                             }
@@ -806,7 +806,7 @@ namespace TeldeRen
 
                                 if (folderInfo.IsCalendar)
                                 {
-                                    SaveCalendar(calendar, newPath, ".ics", Subject);
+                                    SaveCalendar(calendar, newPath, ".ics", calendar.Subject);
                                 }
                                 else if (Data.File.Contains("names"))
                                 {

@@ -46,10 +46,10 @@ namespace Sample
 
         protected override void Paint(Graphics g, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            int percentage = value is int ? Math.Max(0, Math.Min(100, (int)value)) : 0;
             base.Paint(g, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts & ~DataGridViewPaintParts.ContentForeground);
-            if (value == null)
+            if (!(value is int))
                 return;
+            int percentage = Math.Max(0, Math.Min(100, (int)value));
             Rectangle bar = new Rectangle(cellBounds.X + 2, cellBounds.Y + 2, (cellBounds.Width - 4) * percentage / 100, cellBounds.Height - 4);
             using (Brush barBrush = new SolidBrush(ProgressBarColor))
             {

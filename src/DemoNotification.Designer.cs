@@ -41,7 +41,7 @@ namespace TeldeRen
             this.labelMessage.Name = "labelMessage";
             this.labelMessage.Size = new System.Drawing.Size(420, 60);
             this.labelMessage.TabIndex = 1;
-            this.labelMessage.Text = "The Demo Version converts at most 20 items of each folder.\r\nActivate the Full Version to convert all items, or continue with the Demo Version.";
+            this.labelMessage.Text = "The Demo Version converts at most 20 items of each folder.\r\nActivate the Full Version to convert all items.";
             // 
             // btnContinueDemo
             // 

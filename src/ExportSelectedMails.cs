@@ -67,8 +67,8 @@ namespace TeldeRen
 		private Label labelProgress;
 		private ProgressBar progressBarExport;
 		/// <summary>
-		/// Export starts on its own thread as soon as the form is built, so the window may not be
-		/// shown yet when work begins.
+		/// Export starts on its own thread once the form is shown, so its window handle exists for
+		/// Invoke.
 		/// </summary>
 		public ExportSelectedMails(List<MapiMessage> messages, string namming, string path, string ostpath, string foldername, string format)
 		{
@@ -80,14 +80,12 @@ namespace TeldeRen
 			OstFilePath = ostpath;
 			FolderName = foldername;
 			ExportingThread = new Thread(Export);
-			ExportingThread.Start();
+			base.Shown += delegate { ExportingThread.Start(); };
 		}
 		private void Export()
 		{
 			try
 			{
-				// The handle may not exist yet on this first call, and Invoke would then throw.
-				// The catch lets the export go on without this initial setup.
 				Invoke(new MethodInvoker(delegate
 				{
 					progressBarExport.Value = 1;

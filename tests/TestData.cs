@@ -5,6 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TeldeRen.Tests
 {
@@ -65,26 +68,47 @@ namespace TeldeRen.Tests
         }
 
         /// <summary>
-        /// Runs action on this thread while a timer closes each message box it opens, and gives
-        /// the texts that the boxes showed.
+        /// Runs action on this thread while a timer answers each dialog it opens: a message box is
+        /// closed and its text kept, any other form is handed to answer. Gives the texts.
         /// </summary>
-        public static List<string> AnsweringMessageBoxes(Action action)
+        public static List<string> Answering(Action action, Action<Form> answer = null)
         {
             List<string> texts = new List<string>();
+            List<Form> answered = new List<Form>();
             using (Timer timer = new Timer { Interval = 50 })
             {
                 timer.Tick += delegate
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !answered.Contains(f)).ToList())
                     {
-                        texts.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)) + form.Text);
-                        form.Close();
+                        answered.Add(form);
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add(Field<string>(form, "msgbox_text"));
+                            form.Close();
+                        }
+                        else if (answer != null)
+                        {
+                            answer(form);
+                        }
                     }
                 };
                 timer.Start();
                 action();
             }
             return texts;
+        }
+
+        /// <summary>Pumps messages until done gives true, for at most a minute.</summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddMinutes(1);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
         }
 
         /// <summary>Every file under folder, relative, with "/" separators, sorted.</summary>

@@ -8,6 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Aspose.Email.Tools;
 using MimeKit;
+using MimeKit.Utils;
 
 namespace Aspose.Email.Storage.Mbox
 {
@@ -28,7 +29,7 @@ namespace Aspose.Email.Storage.Mbox
         {
             MimeMessage mime = message.Mime;
             MailboxAddress from = mime.From.Mailboxes.FirstOrDefault();
-            string sender = from == null || from.Address == "" ? "MAILER-DAEMON" : Regex.Replace(from.Address, @"\s", "_");
+            string sender = from == null || from.Address == "" ? "MAILER-DAEMON" : Regex.Replace(MimeUtils.Unquote(from.Address), @"\s", "_");
             DateTime date = mime.Date.UtcDateTime;
             string text = "From " + sender + " " + date.ToString("ddd MMM ", CultureInfo.InvariantCulture) + date.Day.ToString().PadLeft(2)
                 + date.ToString(" HH:mm:ss yyyy", CultureInfo.InvariantCulture) + "\n"

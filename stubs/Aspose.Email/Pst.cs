@@ -81,7 +81,6 @@ namespace Aspose.Email.Storage.Pst
         /// <summary>Writes a contact as .vcf, an appointment as .ics and anything else as .eml.</summary>
         public void AddMapiMessageItem(IMapiMessageItem item)
         {
-            PersonalStorage storage = Storage;
             IMapiMessageItem inner = item is MapiMessage ? ((MapiMessage)item).ToMapiMessageItem() : item;
             MapiContact contact = inner as MapiContact;
             MapiCalendar calendar = inner as MapiCalendar;
@@ -94,7 +93,7 @@ namespace Aspose.Email.Storage.Pst
             string text = contact != null ? VCardWriter.Write(contact) : calendar != null ? IcsWriter.Write(calendar) : null;
             byte[] data = text != null ? new UTF8Encoding(false).GetBytes(text)
                 : MimeWriter.ToBytes((item as MapiMessage ?? new MapiMessage(item)).ToMailMessage(null).Mime, NewLineFormat.Dos);
-            storage.Write(path + MimeWriter.Unique(names, FileName(string.IsNullOrEmpty(name) ? "(no subject)" : name) + extension), data);
+            Storage.Write(path + MimeWriter.Unique(names, FileName(string.IsNullOrEmpty(name) ? "(no subject)" : name) + extension), data);
         }
 
         public void AddMessage(MapiMessage message)
@@ -114,10 +113,10 @@ namespace Aspose.Email.Storage.Pst
             }
         }
 
-        /// <summary>The name with characters that paths or archives refuse replaced by '-'.</summary>
+        /// <summary>The name with characters that paths refuse replaced by '-', without edge dots.</summary>
         private static string FileName(string name)
         {
-            string result = new string((name ?? "").Select(c => c < ' ' || "\\/:*?\"<>|".IndexOf(c) >= 0 ? '-' : c).ToArray()).Trim();
+            string result = new string((name ?? "").Select(c => c < ' ' || "\\/:*?\"<>|".IndexOf(c) >= 0 ? '-' : c).ToArray()).Trim(' ', '.');
             return result.Length > 100 ? result.Substring(0, 100) : result == "" ? "-" : result;
         }
     }

@@ -72,34 +72,24 @@ namespace Aspose.Email.Tools
             if (type == MailMessageSaveType.MsgFormat)
             {
                 SaveMsg(mime, path);
-                return;
             }
-            using (FileStream file = File.Create(path))
+            else
             {
-                if (type == MailMessageSaveType.EmlxFormat)
-                {
-                    byte[] data = ToBytes(mime, NewLineFormat.Unix);
-                    byte[] head = Encoding.ASCII.GetBytes(data.Length + "\n");
-                    file.Write(head, 0, head.Length);
-                    file.Write(data, 0, data.Length);
-                    byte[] plist = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n"
-                        + "<!DOCTYPE plist PUBLIC \"-//Apple//DTD PLIST 1.0//EN\" \"http://www.apple.com/DTDs/PropertyList-1.0.dtd\">\n"
-                        + "<plist version=\"1.0\">\n<dict>\n\t<key>date-sent</key>\n\t<integer>" + mime.Date.ToUnixTimeSeconds() + "</integer>\n"
-                        + "\t<key>flags</key>\n\t<integer>0</integer>\n\t<key>subject</key>\n\t<string>" + WebUtility.HtmlEncode(mime.Subject) + "</string>\n</dict>\n</plist>\n");
-                    file.Write(plist, 0, plist.Length);
-                }
-                else if (type == MailMessageSaveType.HtmlFormat)
-                {
-                    byte[] html = Encoding.UTF8.GetBytes(ToHtml(mime));
-                    file.Write(html, 0, html.Length);
-                }
-                else
-                {
-                    MimeMessage saved = type == MailMessageSaveType.MhtmlFormat ? ToMhtml(mime) : mime;
-                    byte[] data = ToBytes(saved, NewLineFormat.Dos);
-                    file.Write(data, 0, data.Length);
-                }
+                File.WriteAllBytes(path, type == MailMessageSaveType.HtmlFormat ? Encoding.UTF8.GetBytes(ToHtml(mime))
+                    : type == MailMessageSaveType.EmlxFormat ? ToEmlx(mime)
+                    : ToBytes(type == MailMessageSaveType.MhtmlFormat ? ToMhtml(mime) : mime, NewLineFormat.Dos));
             }
+        }
+
+        /// <summary>The byte length of the message on a line, the message, then a property list.</summary>
+        private static byte[] ToEmlx(MimeMessage mime)
+        {
+            byte[] data = ToBytes(mime, NewLineFormat.Unix);
+            string plist = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n"
+                + "<!DOCTYPE plist PUBLIC \"-//Apple//DTD PLIST 1.0//EN\" \"http://www.apple.com/DTDs/PropertyList-1.0.dtd\">\n"
+                + "<plist version=\"1.0\">\n<dict>\n\t<key>date-sent</key>\n\t<integer>" + mime.Date.ToUnixTimeSeconds() + "</integer>\n"
+                + "\t<key>flags</key>\n\t<integer>0</integer>\n\t<key>subject</key>\n\t<string>" + WebUtility.HtmlEncode(mime.Subject) + "</string>\n</dict>\n</plist>\n";
+            return Encoding.ASCII.GetBytes(data.Length + "\n").Concat(data).Concat(Encoding.UTF8.GetBytes(plist)).ToArray();
         }
 
         internal static byte[] ToBytes(MimeMessage mime, NewLineFormat newLine)
@@ -120,7 +110,7 @@ namespace Aspose.Email.Tools
                 .Append(WebUtility.HtmlEncode(mime.Subject)).Append("</title>\r\n</head>\r\n<body>\r\n<table>\r\n");
             string[][] headers =
             {
-                new[] { "From", mime.From.ToString() }, new[] { "To", mime.To.ToString() }, new[] { "Cc", mime.Cc.ToString() },
+                new[] { "From", Display(mime.From) }, new[] { "To", Display(mime.To) }, new[] { "Cc", Display(mime.Cc) },
                 new[] { "Subject", mime.Subject }, new[] { "Date", mime.Date.ToString("R", CultureInfo.InvariantCulture) }
             };
             foreach (string[] h in headers.Where(h => h[0] != "Cc" || h[1] != ""))
@@ -129,6 +119,11 @@ namespace Aspose.Email.Tools
             }
             return html.Append("</table>\r\n<hr>\r\n<pre style=\"white-space: pre-wrap\">").Append(WebUtility.HtmlEncode(mime.TextBody ?? ""))
                 .Append("</pre>\r\n</body>\r\n</html>\r\n").ToString();
+        }
+
+        private static string Display(InternetAddressList list)
+        {
+            return string.Join("; ", list.Mailboxes.Select(m => (string.IsNullOrEmpty(m.Name) ? "" : m.Name + " ") + "<" + MimeUtils.Unquote(m.Address) + ">"));
         }
 
         /// <summary>The message as multipart/related: the HTML page as root, then the attachments.</summary>
@@ -194,69 +189,53 @@ namespace Aspose.Email.Tools
 
 namespace Aspose.Email.Contacts
 {
-    /// <summary>Writes contacts as vCard 3.0 text; holds the text escaping shared with iCalendar.</summary>
+    /// <summary>Writes contacts as vCard 3.0 text; holds the text rules shared with iCalendar.</summary>
     public static class VCardWriter
     {
         internal static string Write(MapiContact c)
         {
-            StringBuilder text = new StringBuilder();
             MapiContactNamePropertySet n = c.NameInfo;
-            Line(text, "BEGIN:VCARD");
-            Line(text, "VERSION:3.0");
-            Line(text, "FN:" + Escape(n.DisplayName ?? c.Subject));
-            Line(text, "N:" + Join(n.Surname, n.GivenName, n.MiddleName, n.DisplayNamePrefix, ""));
-            string department = c.ProfessionalInfo.DepartmentName;
-            Property(text, "ORG", string.IsNullOrEmpty(department) ? Escape(c.Companies) : Join(c.Companies, department));
-            Property(text, "TITLE", Escape(c.ProfessionalInfo.Title));
             MapiContactElectronicAddressPropertySet e = c.ElectronicAddresses;
-            foreach (MapiContactElectronicAddress mail in new[] { e.Email1, e.Email2, e.Email3 })
-            {
-                Property(text, "EMAIL;TYPE=INTERNET", Escape(mail.EmailAddress));
-            }
             MapiContactTelephonePropertySet t = c.Telephones;
-            string[][] phones =
+            string department = c.ProfessionalInfo.DepartmentName;
+            string[][] properties =
             {
-                new[] { "PREF,VOICE", t.PrimaryTelephoneNumber }, new[] { "WORK,VOICE", t.BusinessTelephoneNumber },
-                new[] { "WORK,VOICE", t.Business2TelephoneNumber }, new[] { "WORK,VOICE", t.CompanyMainTelephoneNumber },
-                new[] { "HOME,VOICE", t.HomeTelephoneNumber }, new[] { "HOME,VOICE", t.Home2TelephoneNumber },
-                new[] { "CELL", t.MobileTelephoneNumber }, new[] { "CAR", t.CarTelephoneNumber }, new[] { "PAGER", t.PagerTelephoneNumber },
-                new[] { "ISDN", t.IsdnNumber }, new[] { "VOICE", t.AssistantTelephoneNumber }, new[] { "VOICE", t.CallbackTelephoneNumber },
-                new[] { "VOICE", t.OtherTelephoneNumber }, new[] { "TEXTPHONE", t.TtyTddPhoneNumber }, new[] { "WORK,FAX", e.BusinessFax.FaxNumber }
+                new[] { "FN", Escape(n.DisplayName ?? c.Subject) }, new[] { "N", Join(n.Surname, n.GivenName, n.MiddleName, n.DisplayNamePrefix, "") },
+                new[] { "ORG", string.IsNullOrEmpty(department) ? Escape(c.Companies) : Join(c.Companies, department) },
+                new[] { "TITLE", Escape(c.ProfessionalInfo.Title) }, new[] { "EMAIL;TYPE=INTERNET", Escape(e.Email1.EmailAddress) },
+                new[] { "EMAIL;TYPE=INTERNET", Escape(e.Email2.EmailAddress) }, new[] { "EMAIL;TYPE=INTERNET", Escape(e.Email3.EmailAddress) },
+                Tel("PREF,VOICE", t.PrimaryTelephoneNumber), Tel("WORK,VOICE", t.BusinessTelephoneNumber),
+                Tel("WORK,VOICE", t.Business2TelephoneNumber), Tel("WORK,VOICE", t.CompanyMainTelephoneNumber),
+                Tel("HOME,VOICE", t.HomeTelephoneNumber), Tel("HOME,VOICE", t.Home2TelephoneNumber),
+                Tel("CELL", t.MobileTelephoneNumber), Tel("CAR", t.CarTelephoneNumber),
+                Tel("PAGER", t.PagerTelephoneNumber), Tel("ISDN", t.IsdnNumber),
+                Tel("VOICE", t.AssistantTelephoneNumber), Tel("VOICE", t.CallbackTelephoneNumber),
+                Tel("VOICE", t.OtherTelephoneNumber), Tel("TEXTPHONE", t.TtyTddPhoneNumber),
+                Tel("WORK,FAX", e.BusinessFax.FaxNumber), new[] { "ADR;TYPE=HOME", Address(c.PhysicalAddresses.HomeAddress) },
+                new[] { "ADR;TYPE=WORK", Address(c.PhysicalAddresses.WorkAddress) }, new[] { "URL", Escape(c.PersonalInfo.BusinessHomePage) },
+                new[] { "BDAY", c.Events.Birthday == DateTime.MinValue ? "" : c.Events.Birthday.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) },
+                new[] { "NOTE", Escape(c.Body) },
+                new[] { "CATEGORIES", string.Join(",", (c.Categories ?? "").Split(';').Select(s => Escape(s.Trim())).Where(s => s != "")) }
             };
-            foreach (string[] phone in phones)
-            {
-                Property(text, "TEL;TYPE=" + phone[0], Escape(phone[1]));
-            }
-            Address(text, "HOME", c.PhysicalAddresses.HomeAddress);
-            Address(text, "WORK", c.PhysicalAddresses.WorkAddress);
-            Property(text, "URL", Escape(c.PersonalInfo.BusinessHomePage));
-            if (c.Events.Birthday != DateTime.MinValue)
-            {
-                Line(text, "BDAY:" + c.Events.Birthday.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
-            }
-            Property(text, "NOTE", Escape(c.Body));
-            Property(text, "CATEGORIES", string.Join(",", (c.Categories ?? "").Split(';').Select(s => Escape(s.Trim())).Where(s => s != "")));
-            Line(text, "END:VCARD");
-            return text.ToString();
+            return Lines(new[] { "BEGIN:VCARD", "VERSION:3.0" }
+                .Concat(properties.Where(p => p[0] == "FN" || !string.IsNullOrEmpty(p[1])).Select(p => p[0] + ":" + p[1]))
+                .Concat(new[] { "END:VCARD" }));
         }
 
-        private static void Address(StringBuilder text, string type, MapiContactPhysicalAddress a)
+        private static string[] Tel(string type, string number)
+        {
+            return new[] { "TEL;TYPE=" + type, Escape(number) };
+        }
+
+        private static string Address(MapiContactPhysicalAddress a)
         {
             string value = Join(a.PostOfficeBox, "", string.IsNullOrEmpty(a.Street) ? a.Address : a.Street, a.City, a.StateOrProvince, a.PostalCode, a.Country);
-            Property(text, "ADR;TYPE=" + type, value.Trim(';') == "" ? "" : value);
+            return value.Trim(';') == "" ? "" : value;
         }
 
         private static string Join(params string[] parts)
         {
             return string.Join(";", parts.Select(Escape));
-        }
-
-        private static void Property(StringBuilder text, string name, string value)
-        {
-            if (value != "")
-            {
-                Line(text, name + ":" + value);
-            }
         }
 
         /// <summary>Escapes backslash, semicolon, comma and line breaks (RFC 6350, RFC 5545).</summary>
@@ -266,24 +245,29 @@ namespace Aspose.Email.Contacts
                 .Replace("\r\n", "\\n").Replace("\r", "\\n").Replace("\n", "\\n");
         }
 
-        /// <summary>Appends a content line folded at 75 octets, ended by CRLF.</summary>
-        internal static void Line(StringBuilder text, string line)
+        /// <summary>The content lines, each folded at 75 octets and ended by CRLF.</summary>
+        internal static string Lines(IEnumerable<string> lines)
         {
-            int octets = 0;
-            for (int i = 0; i < line.Length; i++)
+            StringBuilder text = new StringBuilder();
+            foreach (string line in lines)
             {
-                int length = char.IsHighSurrogate(line[i]) && i + 1 < line.Length ? 2 : 1;
-                int size = Encoding.UTF8.GetByteCount(line.ToCharArray(i, length));
-                if (octets + size > 75)
+                int octets = 0;
+                for (int i = 0; i < line.Length; i++)
                 {
-                    text.Append("\r\n ");
-                    octets = 1;
+                    int length = char.IsHighSurrogate(line[i]) && i + 1 < line.Length ? 2 : 1;
+                    int size = Encoding.UTF8.GetByteCount(line.ToCharArray(i, length));
+                    if (octets + size > 75)
+                    {
+                        text.Append("\r\n ");
+                        octets = 1;
+                    }
+                    text.Append(line, i, length);
+                    octets += size;
+                    i += length - 1;
                 }
-                text.Append(line, i, length);
-                octets += size;
-                i += length - 1;
+                text.Append("\r\n");
             }
-            text.Append("\r\n");
+            return text.ToString();
         }
     }
 }
@@ -297,33 +281,30 @@ namespace Aspose.Email.Calendar
     {
         internal static string Write(MapiCalendar a)
         {
-            StringBuilder text = new StringBuilder();
-            VCardWriter.Line(text, "BEGIN:VCALENDAR");
-            VCardWriter.Line(text, "VERSION:2.0");
-            VCardWriter.Line(text, "PRODID:-//Mail export//Calendar//EN");
-            VCardWriter.Line(text, "BEGIN:VEVENT");
-            VCardWriter.Line(text, "UID:" + Guid.NewGuid().ToString("N"));
-            VCardWriter.Line(text, "DTSTAMP:" + Utc(DateTime.UtcNow));
-            VCardWriter.Line(text, "DTSTART:" + Utc(a.StartDate));
-            VCardWriter.Line(text, "DTEND:" + Utc(a.EndDate));
-            VCardWriter.Line(text, "SUMMARY:" + VCardWriter.Escape(a.Subject));
-            string[][] texts = { new[] { "LOCATION", a.Location }, new[] { "DESCRIPTION", a.Body } };
-            foreach (string[] t in texts.Where(t => !string.IsNullOrEmpty(t[1])))
+            List<string> lines = new List<string>
             {
-                VCardWriter.Line(text, t[0] + ":" + VCardWriter.Escape(t[1]));
+                "BEGIN:VCALENDAR", "VERSION:2.0", "PRODID:-//Mail export//Calendar//EN", "BEGIN:VEVENT", "UID:" + Guid.NewGuid().ToString("N"),
+                "DTSTAMP:" + Utc(DateTime.UtcNow), "DTSTART:" + Utc(a.StartDate), "DTEND:" + Utc(a.EndDate), "SUMMARY:" + VCardWriter.Escape(a.Subject)
+            };
+            if (!string.IsNullOrEmpty(a.Location))
+            {
+                lines.Add("LOCATION:" + VCardWriter.Escape(a.Location));
+            }
+            if (!string.IsNullOrEmpty(a.Body))
+            {
+                lines.Add("DESCRIPTION:" + VCardWriter.Escape(a.Body));
             }
             if (!string.IsNullOrEmpty(a.Organizer.EmailAddress))
             {
-                VCardWriter.Line(text, "ORGANIZER" + Address(a.Organizer.DisplayName, a.Organizer.EmailAddress));
+                lines.Add("ORGANIZER" + Address(a.Organizer.DisplayName, a.Organizer.EmailAddress));
             }
             foreach (MapiRecipient r in a.Attendees.Where(r => !string.IsNullOrEmpty(r.EmailAddress)))
             {
                 string role = r.RecipientType == MapiRecipientType.MAPI_TO ? "REQ-PARTICIPANT" : "OPT-PARTICIPANT";
-                VCardWriter.Line(text, "ATTENDEE;ROLE=" + role + Address(r.DisplayName, r.EmailAddress));
+                lines.Add("ATTENDEE;ROLE=" + role + Address(r.DisplayName, r.EmailAddress));
             }
-            VCardWriter.Line(text, "END:VEVENT");
-            VCardWriter.Line(text, "END:VCALENDAR");
-            return text.ToString();
+            lines.AddRange(new[] { "END:VEVENT", "END:VCALENDAR" });
+            return VCardWriter.Lines(lines);
         }
 
         /// <summary>";CN=name:mailto:address", the name quoted and the address's spaces encoded.</summary>

@@ -84,12 +84,12 @@ namespace TeldeRen
             // columnSubject
             // 
             this.columnSubject.Text = "SUBJECT";
-            this.columnSubject.Width = 290;
+            this.columnSubject.Width = 270;
             // 
             // columnDate
             // 
             this.columnDate.Text = "DATE/TIME";
-            this.columnDate.Width = 160;
+            this.columnDate.Width = 180;
             // 
             // tbxBody
             // 

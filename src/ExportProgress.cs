@@ -501,7 +501,7 @@ namespace TeldeRen
                                         ExportCalendar(Node, temp_Destination_path);
 
                                     //if node contains contact
-                                    if (Node.Text.Contains("Contacts"))
+                                    else if (Node.Text.Contains("Contacts"))
                                         //Call function to Export in .vcf format
                                         ExportContactsVCF(Node, temp_Destination_path);
 
@@ -1090,11 +1090,11 @@ namespace TeldeRen
 
                                 //Contact row
                                 string row = contact.NameInfo.GivenName + "," + contact.NameInfo.MiddleName + "," +
-                                    contact.NameInfo.Surname + "," + contact.ProfessionalInfo.Title + "," + contact.NameInfo.Initials + "," + contact.PersonalInfo.BusinessHomePage + "," + contact.PersonalInfo.Gender.ToString()
+                                    contact.NameInfo.Surname + "," + contact.NameInfo.DisplayNamePrefix + "," + contact.NameInfo.Initials + "," + contact.PersonalInfo.BusinessHomePage + "," + contact.PersonalInfo.Gender.ToString()
                                     + "," + bday + "," + contact.Events.WeddingAnniversary.Date.ToString() + "," + contact.ProfessionalInfo.OfficeLocation + "," + contact.PersonalInfo.Language
                                     + "," + contact.PersonalInfo.FreeBusyLocation + "," + contact.Body + "," + contact.ElectronicAddresses.Email1.EmailAddress + "," + contact.ElectronicAddresses.Email2.EmailAddress
                                     + "," + contact.ElectronicAddresses.Email3.EmailAddress + "," + contact.Telephones.PrimaryTelephoneNumber + "," + contact.Telephones.HomeTelephoneNumber + "," + contact.Telephones.Home2TelephoneNumber
-                                    + "," + contact.Telephones.PrimaryTelephoneNumber + "," + contact.Telephones.PagerTelephoneNumber + "," + contact.ElectronicAddresses.BusinessFax.FaxNumber + "," + contact.PhysicalAddresses.HomeAddress.Address
+                                    + "," + contact.Telephones.MobileTelephoneNumber + "," + contact.Telephones.PagerTelephoneNumber + "," + contact.ElectronicAddresses.BusinessFax.FaxNumber + "," + contact.PhysicalAddresses.HomeAddress.Address
                                     + "," + contact.PhysicalAddresses.HomeAddress.Street + "," + contact.PhysicalAddresses.HomeAddress.PostOfficeBox + "," + contact.PhysicalAddresses.HomeAddress.City + "," + contact.PhysicalAddresses.HomeAddress.StateOrProvince
                                     + "," + contact.PhysicalAddresses.HomeAddress.PostalCode + "," + contact.PhysicalAddresses.HomeAddress.CountryCode + "," + contact.PersonalInfo.SpouseName + "," + contact.PersonalInfo.Children?.ToString()
                                     + "," + contact.ProfessionalInfo.ManagerName + "," + contact.ProfessionalInfo.Assistant + "," + contact.PersonalInfo.ReferredByName + "," + contact.Telephones.CompanyMainTelephoneNumber
@@ -1792,7 +1792,7 @@ namespace TeldeRen
                     {
                         // Unchecked nodes still get a .sbd directory when a descendant is
                         // selected, so the descendants keep their place in the hierarchy.
-                        string folderpath = path + "/" + NsfInfo.Title + ".sbd";
+                        string folderpath = path + "/" + folderName + ".sbd";
                         System.IO.Directory.CreateDirectory(folderpath);
                         foreach (TreeNode childNode in Node.Nodes)
                         {
@@ -1903,7 +1903,7 @@ namespace TeldeRen
                                         Msg.ToMailMessage(new MailConversionOptions() { ConvertAsTnef = true });
                                     }
 
-                                    string SubjectLine = Msg.Subject;   //Subject
+                                    string SubjectLine = folderInfo.IsCalendar == true ? CalendarMailItem.Subject : Msg.Subject;   //Subject
                                     if (SubjectLine == "" || SubjectLine == null)
                                     {
                                         SubjectLine = "(no subject)";

@@ -186,38 +186,45 @@ namespace Aspose.Email.Storage.Pst
                 throw new ArgumentOutOfRangeException("size");
             }
             Close();
-            using (ZipArchive source = new ZipArchive(File.OpenRead(path), ZipArchiveMode.Read))
+            ZipArchive part = null;
+            try
             {
-                ZipArchiveEntry store = source.GetEntry(StoreEntry);
-                ZipArchive part = null;
-                string partPath = null;
-                long used = 0;
-                int number = 0;
-                foreach (ZipArchiveEntry entry in source.Entries.Where(e => e != store && !e.FullName.EndsWith("/")))
+                using (ZipArchive source = new ZipArchive(File.OpenRead(path), ZipArchiveMode.Read))
                 {
-                    if (part != null && used + entry.Length > size)
+                    ZipArchiveEntry store = source.GetEntry(StoreEntry);
+                    string partPath = null;
+                    long used = 0;
+                    int number = 0;
+                    foreach (ZipArchiveEntry entry in source.Entries.Where(e => e != store && !e.FullName.EndsWith("/")))
+                    {
+                        if (part != null && used + entry.Length > size)
+                        {
+                            EndPart(part, partPath);
+                            part = null;
+                        }
+                        if (part == null)
+                        {
+                            partPath = Path.Combine(folder, Path.GetFileNameWithoutExtension(path) + "_" + ++number + ".pst");
+                            part = new ZipArchive(File.Create(partPath), ZipArchiveMode.Create);
+                            used = 0;
+                            if (store != null)
+                            {
+                                Copy(store, part);
+                            }
+                        }
+                        Copy(entry, part);
+                        used += entry.Length;
+                        ItemMoved?.Invoke(this, new ItemMovedEventArgs());
+                    }
+                    if (part != null)
                     {
                         EndPart(part, partPath);
-                        part = null;
                     }
-                    if (part == null)
-                    {
-                        partPath = Path.Combine(folder, Path.GetFileNameWithoutExtension(path) + "_" + ++number + ".pst");
-                        part = new ZipArchive(File.Create(partPath), ZipArchiveMode.Create);
-                        used = 0;
-                        if (store != null)
-                        {
-                            Copy(store, part);
-                        }
-                    }
-                    Copy(entry, part);
-                    used += entry.Length;
-                    ItemMoved?.Invoke(this, new ItemMovedEventArgs());
                 }
-                if (part != null)
-                {
-                    EndPart(part, partPath);
-                }
+            }
+            finally
+            {
+                part?.Dispose();
             }
         }
 

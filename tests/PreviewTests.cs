@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using Domino;
+using MimeKit;
+using Xunit;
+using static TeldeRen.Tests.TestData;
+
+namespace TeldeRen.Tests
+{
+    /// <summary>The preview window and what it opens: the export of checked folders and the search.</summary>
+    public class PreviewTests
+    {
+        private static readonly string Inbox = View("($Inbox)",
+            Document(Item("Subject", "Budget"), Item("From", "Ann Lee <ann@acme.example>"), Item("SendTo", "bob@acme.example"),
+                Item("PostedDate", "2021-03-05T10:00:00", "datetime"), "<attachment name=\"plan.txt\">cGxhbg==</attachment>"),
+            Document(Item("Subject", "Lunch"), Item("From", "CN=Cy Park/O=Acme"), "<item name=\"SendTo\"><value>bob@acme.example</value><value>dee@acme.example</value></item>",
+                Item("DeliveredDate", "2021-04-09T12:30:00", "datetime")),
+            Document(Item("Subject", "Report"), Item("From", "Dee Fox <dee@acme.example>"), Item("SendTo", "ann@acme.example"),
+                Item("PostedDate", "2021-05-01T08:00:00", "datetime")));
+
+        /// <summary>The folder tree that the main window builds for the file.</summary>
+        private static TreeView Tree(BulkExport owner, string nsf)
+        {
+            TreeView tree = new TreeView { CheckBoxes = true };
+            Call(owner, "GenerateTree", tree, new NotesSession().GetDatabase("", nsf, false), nsf);
+            return tree;
+        }
+
+        private static TreeNode Node(TreeView tree, string name)
+        {
+            return tree.Nodes.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void PreviewShowsTheFoldersTheItemsAndAnItemsText()
+        {
+            string nsf = Database("mail.nsf", Inbox, View(@"Projects\2020", Mails(1)));
+            List<string> folders = new List<string>();
+            List<string> items = new List<string>();
+            string text = null;
+            using (BulkExport form = new BulkExport())
+            {
+                IntPtr handle = form.Handle;
+                DataGridView grid = Field<DataGridView>(form, "mailList");
+                grid.Rows.Add(nsf, "1 KB", "PST", true);
+                grid.CurrentCell = grid.Rows[0].Cells[6];
+
+                Answering(() => Call(form, "mailList_CellClick", grid, new DataGridViewCellEventArgs(6, 0)), dialog =>
+                {
+                    TreeView tree = Field<TreeView>(dialog, "treeViewMail");
+                    folders.AddRange(tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text + "[" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(c => c.Text)) + "]"));
+                    tree.SelectedNode = Node(tree, "($Inbox)");
+                    ListView list = Field<ListView>(dialog, "listViewItems");
+                    items.AddRange(list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+                    list.Items[2].Selected = true;
+                    text = Field<TextBox>(dialog, "tbxBody").Text;
+                    dialog.Close();
+                });
+            }
+
+            Assert.Equal(new[] { "Inbox (3)[]", "Folders[Projects]", "To do's[]" }, folders);
+            Assert.Equal("Ann Lee|Budget|" + new DateTime(2021, 3, 5, 10, 0, 0).ToLongDateString(), items[0].Substring(0, items[0].LastIndexOf(' ')));
+            Assert.StartsWith("Cy Park|Lunch|", items[1]);
+            Assert.Equal("", text);
+        }
+
+        [Fact]
+        public void ExportOfCheckedFoldersWritesTwentyFilesAFolderAndSkipsTheRest()
+        {
+            string nsf = Database("mail.nsf", View("($Inbox)", Mails(25)), View("($Sent)", Mails(2)), View(@"Projects\2020", Mails(1)));
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                Node(tree, "($Inbox)").Checked = true;
+                Node(tree, @"Projects\2020").Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "eml", false, 0, "MB", true, true))
+                {
+                    Assert.Equal(DialogResult.OK, export.ShowDialog());
+                }
+            }
+
+            List<string> files = Files(destination + "/mail");
+            Assert.Equal(21, files.Count);
+            Assert.Equal(20, files.Count(f => f.StartsWith("Inbox/") && f.EndsWith(".eml")));
+            Assert.Contains("2020/Mail 1.eml", files);
+            Assert.Equal("Mail 1", MimeMessage.Load(destination + "/mail/Inbox/Mail 1.eml").Subject);
+        }
+
+        [Fact]
+        public void OneMboxHoldsTheCheckedFoldersWithoutAllOrCalendar()
+        {
+            string appointment = Document(Item("Subject", "Review"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"));
+            string nsf = Database("mail.nsf", View("($Inbox)", Mails(22)), View("($All)", Mails(3)), View("($Calendar)", appointment), View("Projects", Mails(2)));
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                foreach (TreeNode node in tree.Nodes[0].Nodes)
+                    node.Checked = true;
+                Node(tree, "Projects").Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "smbox", false, 0, "MB", true, true))
+                {
+                    export.ShowDialog();
+                }
+            }
+
+            using (FileStream stream = File.OpenRead(Directory.GetFiles(destination + "/mail", "*.mbox").Single()))
+            {
+                MimeParser parser = new MimeParser(stream, MimeFormat.Mbox);
+                List<string> subjects = new List<string>();
+                while (!parser.IsEndOfStream)
+                    subjects.Add(parser.ParseMessage().Subject);
+                Assert.Equal(Enumerable.Range(1, 20).Concat(Enumerable.Range(1, 2)).Select(i => "Mail " + i), subjects);
+            }
+        }
+
+        [Fact]
+        public void ASplitPstComesInSeveralArchives()
+        {
+            string nsf = Database("mail.nsf", View("($Inbox)", Mails(20)));
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                Node(tree, "($Inbox)").Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "pst", true, 0.002m, "MB", true, true))
+                {
+                    export.ShowDialog();
+                }
+            }
+
+            string[] parts = Directory.GetFiles(destination, "*_*.pst");
+            Assert.True(parts.Length > 1);
+            Assert.Equal(20, parts.Sum(p => { using (ZipArchive zip = ZipFile.OpenRead(p)) return zip.Entries.Count(e => e.FullName.StartsWith("Inbox/") && e.Name != ""); }));
+        }
+
+        [Theory]
+        [InlineData("radioButtonTo", "TO", "DEE", "Lunch")]
+        [InlineData("radioButtonFrom", "From", "cy", "Lunch")]
+        [InlineData("radioButtonSubject", "Subject", "bud", "Budget")]
+        [InlineData("receivedBefore", "dateTimeBefore", "2021-04-01", "Budget")]
+        [InlineData("receivedAfter", "dateTimeAfter", "2021-04-10", "Report")]
+        [InlineData("receivedOn", "dateTimeOn", "2021-04-09", "Lunch")]
+        [InlineData("hasAttachments", null, null, "Budget")]
+        public void SearchListsTheItemsThatMeetTheCriterion(string criterion, string box, string value, string subject)
+        {
+            string nsf = Database("mail.nsf", Inbox);
+            using (BulkExport owner = new BulkExport())
+            using (SearchMails search = new SearchMails(new NotesSession(), Tree(owner, nsf), true))
+            {
+                IntPtr handle = search.Handle;
+                Node(Field<TreeView>(search, "treeViewSearch"), "($Inbox)").Checked = true;
+                Field<RadioButton>(search, criterion).Checked = true;
+                if (box != null && box.StartsWith("date"))
+                    Field<DateTimePicker>(search, box).Value = DateTime.Parse(value);
+                else if (box != null)
+                    Field<TextBox>(search, box).Text = value;
+
+                List<string> texts = Answering(search.Search);
+
+                Assert.Equal(new[] { "1 Messages Found!" }, texts);
+                Assert.Equal(subject, Field<ListView>(search, "mailList").Items[0].SubItems[3].Text);
+            }
+        }
+    }
+}

@@ -55,9 +55,28 @@ namespace TeldeRen
             {
                 messages = messages.GetRange(0, 20);
             }
-            ExportSelectedMails export = new ExportSelectedMails(messages, naming, destination, "Search Results", "Search Results", format);
-            export.ShowDialog();
+            using (ExportSelectedMails export = new ExportSelectedMails(messages, naming, destination, "Search Results", "Search Results", format))
+            {
+                export.ShowDialog();
+            }
             Close();
+        }
+        #endregion
+
+        #region Form Closed
+        /// <summary>
+        /// Under Mono each message box shown here stays among this dialog's owned forms. When the
+        /// dialog is left undisposed, Mono's finalizer lays the dialog out again with its fonts
+        /// already finalized and the program ends with a GDI+ error; letting the owned forms go on
+        /// closing avoids that.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            foreach (Form owned in OwnedForms)
+            {
+                owned.Owner = null;
+            }
         }
         #endregion
     }

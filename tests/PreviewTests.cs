@@ -20,7 +20,7 @@ namespace TeldeRen.Tests
             Document(Item("Subject", "Lunch"), Item("From", "CN=Cy Park/O=Acme"), "<item name=\"SendTo\"><value>bob@acme.example</value><value>dee@acme.example</value></item>",
                 Item("DeliveredDate", "2021-04-09T12:30:00", "datetime")),
             Document(Item("Subject", "Report"), Item("From", "Dee Fox <dee@acme.example>"), Item("SendTo", "ann@acme.example"),
-                Item("PostedDate", "2021-05-01T08:00:00", "datetime")));
+                Item("PostedDate", "2021-05-01T08:00:00", "datetime"), Item("Body", "Weekly numbers.")));
 
         /// <summary>The folder tree that the main window builds for the file.</summary>
         private static TreeView Tree(BulkExport owner, string nsf)
@@ -65,7 +65,7 @@ namespace TeldeRen.Tests
             Assert.Equal(new[] { "Inbox (3)[]", "Folders[Projects]", "To do's[]" }, folders);
             Assert.Equal("Ann Lee|Budget|" + new DateTime(2021, 3, 5, 10, 0, 0).ToLongDateString(), items[0].Substring(0, items[0].LastIndexOf(' ')));
             Assert.StartsWith("Cy Park|Lunch|", items[1]);
-            Assert.Equal("", text);
+            Assert.Equal("Weekly numbers.", text);
         }
 
         [Fact]

@@ -10,6 +10,7 @@ namespace TeldeRen
         public ActivateNow()
         {
             InitializeComponent();
+            FormClosed += Program.ReleaseOwnedForms;
         }
         #endregion
 
@@ -35,23 +36,6 @@ namespace TeldeRen
             {
                 MessageBox.Show("Activation Successful! Please Restart The Application.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.DialogResult = DialogResult.OK;
-            }
-        }
-        #endregion
-
-        #region Form Closed
-        /// <summary>
-        /// Under Mono each message box shown here stays among this dialog's owned forms. When the
-        /// dialog is left undisposed, Mono's finalizer lays the dialog out again with its fonts
-        /// already finalized and the program ends with a GDI+ error; letting the owned forms go on
-        /// closing avoids that.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            base.OnFormClosed(e);
-            foreach (Form owned in OwnedForms)
-            {
-                owned.Owner = null;
             }
         }
         #endregion

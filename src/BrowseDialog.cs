@@ -18,6 +18,7 @@ namespace TeldeRen
         public BrowseDialog()
         {
             InitializeComponent();
+            FormClosed += Program.ReleaseOwnedForms;
             NSFFiles = new List<string>();
         }
         #endregion
@@ -96,23 +97,6 @@ namespace TeldeRen
                 NSFFiles.Add(item.ToString());
             }
             this.DialogResult = DialogResult.OK;
-        }
-        #endregion
-
-        #region Form Closed
-        /// <summary>
-        /// Under Mono each message box shown here stays among this dialog's owned forms. When the
-        /// dialog is left undisposed, Mono's finalizer lays the dialog out again with its fonts
-        /// already finalized and the program ends with a GDI+ error; letting the owned forms go on
-        /// closing avoids that.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            base.OnFormClosed(e);
-            foreach (Form owned in OwnedForms)
-            {
-                owned.Owner = null;
-            }
         }
         #endregion
     }

@@ -32,6 +32,7 @@ namespace TeldeRen
         public Dashboard(string path)
         {
             InitializeComponent();
+            FormClosed += Program.ReleaseOwnedForms;
             NSFFilePath = path;
             Session = new Domino.NotesSession();
             Session.Initialize("");

@@ -17,6 +17,7 @@ namespace TeldeRen
         public ExportSelected(List<MapiMessage> messages)
         {
             InitializeComponent();
+            FormClosed += Program.ReleaseOwnedForms;
             Messages = messages;
             comboBoxFormat.SelectedIndex = 0;
             comboBoxNaming.SelectedIndex = 0;
@@ -60,23 +61,6 @@ namespace TeldeRen
                 export.ShowDialog();
             }
             Close();
-        }
-        #endregion
-
-        #region Form Closed
-        /// <summary>
-        /// Under Mono each message box shown here stays among this dialog's owned forms. When the
-        /// dialog is left undisposed, Mono's finalizer lays the dialog out again with its fonts
-        /// already finalized and the program ends with a GDI+ error; letting the owned forms go on
-        /// closing avoids that.
-        /// </summary>
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            base.OnFormClosed(e);
-            foreach (Form owned in OwnedForms)
-            {
-                owned.Owner = null;
-            }
         }
         #endregion
     }

@@ -36,6 +36,24 @@ namespace TeldeRen.Tests
         }
 
         [Fact]
+        public void TheSampleMailFileGivesItsFolderTreeWithCounts()
+        {
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, TestData.Sample("mail.nsf"));
+
+                Assert.Equal("mail.nsf", tree.Nodes[0].Text);
+                Assert.Equal(new[] { "Inbox (3)", "Sent (1)", "Drafts (1)", "All (2)", "Calendar (2)", "Folders", "Projects (1)", "2020 (1)", "To do's", "By Due Date (2)" },
+                    Descendants(tree.Nodes[0]));
+            }
+        }
+
+        private static IEnumerable<string> Descendants(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Descendants(n)));
+        }
+
+        [Fact]
         public void PreviewShowsTheFoldersTheItemsAndAnItemsText()
         {
             string nsf = Database("mail.nsf", Inbox, View(@"Projects\2020", Mails(1)));

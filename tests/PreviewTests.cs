@@ -140,6 +140,73 @@ namespace TeldeRen.Tests
         }
 
         [Fact]
+        public void AnMboxAFolderNestsSubfoldersInSbdFolders()
+        {
+            string nsf = Database("mail.nsf", View("($Inbox)", Mails(2)), View("Projects", Mails(1)), View(@"Projects\2020", Mails(3)));
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                Node(tree, "($Inbox)").Checked = true;
+                Node(tree, @"Projects\2020").Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "dmbox", false, 0, "MB", true, true))
+                {
+                    export.ShowDialog();
+                }
+            }
+
+            Assert.Equal(new[] { "Folders.sbd/Projects.sbd/2020.mbox", "Inbox.mbox" }, Files(destination + "/mail"));
+        }
+
+        [Fact]
+        public void TheDefaultFormatWritesACalendarOnceAsIcs()
+        {
+            string appointment = Document(Item("Subject", "Review"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"));
+            string nsf = Database("mail.nsf", View("($Calendar)", appointment), View("($Sent)", Mails(1)));
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                Node(tree, "($Calendar)").Checked = true;
+                Node(tree, "($Sent)").Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "default", false, 0, "MB", true, true))
+                {
+                    export.ShowDialog();
+                }
+            }
+
+            Assert.Equal(new[] { "Calendar/Review.ics", "Sent/Mail 1.msg" }, Files(destination + "/mail"));
+        }
+
+        [Fact]
+        public void AnAddressBookGoesToCsvWithAHeaderAndARowAContact()
+        {
+            string nsf = Database("names.nsf", View("($Contacts)",
+                Document(Item("Title", "Dr."), Item("FirstName", "Ann"), Item("LastName", "Lee"), Item("JobTitle", "Lead"), Item("MailAddress", "ann@acme.example"), Item("CellPhoneNumber", "300")),
+                Document(Item("FirstName", "Bob"), Item("LastName", "Ray"))));
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                Node(tree, "($Contacts)").Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "csv", false, 0, "MB", true, true))
+                {
+                    export.ShowDialog();
+                }
+            }
+
+            string[] lines = File.ReadAllLines(destination + "/names/Contacts.csv");
+            string[] header = lines[0].Split(',');
+            Dictionary<string, string> ann = header.Zip(lines[1].Split(','), (h, v) => new { h, v }).ToDictionary(p => p.h, p => p.v);
+            Assert.Equal(3, lines.Length);
+            Assert.Equal(header.Length, lines[2].Split(',').Length);
+            Assert.Equal(new[] { "Ann", "Lee", "Dr.", "Lead", "ann@acme.example", "300" }, new[] { ann["First Name"], ann["Last Name"], ann["Title"], ann["Job Title"], ann["E-mail Address"], ann["Mobile Phone"] });
+        }
+
+        [Fact]
         public void ASplitPstComesInSeveralArchives()
         {
             string nsf = Database("mail.nsf", View("($Inbox)", Mails(20)));

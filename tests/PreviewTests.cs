@@ -35,6 +35,24 @@ namespace TeldeRen.Tests
             return tree.Nodes.Find(name, true).Single();
         }
 
+        /// <summary>Exports the views of those names, checked in the file's tree, in the demo; gives the destination.</summary>
+        private static string ExportChecked(string nsf, string format, string[] views, bool split = false, decimal size = 0)
+        {
+            string destination = NewFolder();
+            using (BulkExport owner = new BulkExport())
+            {
+                TreeView tree = Tree(owner, nsf);
+                foreach (string view in views)
+                    Node(tree, view).Checked = true;
+
+                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", format, split, size, "MB", true, true))
+                {
+                    Assert.Equal(DialogResult.OK, export.ShowDialog());
+                }
+            }
+            return destination;
+        }
+
         [Fact]
         public void TheSampleMailFileGivesItsFolderTreeWithCounts()
         {
@@ -90,18 +108,7 @@ namespace TeldeRen.Tests
         public void ExportOfCheckedFoldersWritesTwentyFilesAFolderAndSkipsTheRest()
         {
             string nsf = Database("mail.nsf", View("($Inbox)", Mails(25)), View("($Sent)", Mails(2)), View(@"Projects\2020", Mails(1)));
-            string destination = NewFolder();
-            using (BulkExport owner = new BulkExport())
-            {
-                TreeView tree = Tree(owner, nsf);
-                Node(tree, "($Inbox)").Checked = true;
-                Node(tree, @"Projects\2020").Checked = true;
-
-                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "eml", false, 0, "MB", true, true))
-                {
-                    Assert.Equal(DialogResult.OK, export.ShowDialog());
-                }
-            }
+            string destination = ExportChecked(nsf, "eml", new[] { "($Inbox)", @"Projects\2020" });
 
             List<string> files = Files(destination + "/mail");
             Assert.Equal(21, files.Count);
@@ -115,19 +122,7 @@ namespace TeldeRen.Tests
         {
             string appointment = Document(Item("Subject", "Review"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"));
             string nsf = Database("mail.nsf", View("($Inbox)", Mails(22)), View("($All)", Mails(3)), View("($Calendar)", appointment), View("Projects", Mails(2)));
-            string destination = NewFolder();
-            using (BulkExport owner = new BulkExport())
-            {
-                TreeView tree = Tree(owner, nsf);
-                foreach (TreeNode node in tree.Nodes[0].Nodes)
-                    node.Checked = true;
-                Node(tree, "Projects").Checked = true;
-
-                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "smbox", false, 0, "MB", true, true))
-                {
-                    export.ShowDialog();
-                }
-            }
+            string destination = ExportChecked(nsf, "smbox", new[] { "($Inbox)", "($All)", "($Calendar)", "Projects" });
 
             using (FileStream stream = File.OpenRead(Directory.GetFiles(destination + "/mail", "*.mbox").Single()))
             {
@@ -143,18 +138,7 @@ namespace TeldeRen.Tests
         public void AnMboxAFolderNestsSubfoldersInSbdFolders()
         {
             string nsf = Database("mail.nsf", View("($Inbox)", Mails(2)), View("Projects", Mails(1)), View(@"Projects\2020", Mails(3)));
-            string destination = NewFolder();
-            using (BulkExport owner = new BulkExport())
-            {
-                TreeView tree = Tree(owner, nsf);
-                Node(tree, "($Inbox)").Checked = true;
-                Node(tree, @"Projects\2020").Checked = true;
-
-                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "dmbox", false, 0, "MB", true, true))
-                {
-                    export.ShowDialog();
-                }
-            }
+            string destination = ExportChecked(nsf, "dmbox", new[] { "($Inbox)", @"Projects\2020" });
 
             Assert.Equal(new[] { "Folders.sbd/Projects.sbd/2020.mbox", "Inbox.mbox" }, Files(destination + "/mail"));
         }
@@ -164,18 +148,7 @@ namespace TeldeRen.Tests
         {
             string appointment = Document(Item("Subject", "Review"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"));
             string nsf = Database("mail.nsf", View("($Calendar)", appointment), View("($Sent)", Mails(1)));
-            string destination = NewFolder();
-            using (BulkExport owner = new BulkExport())
-            {
-                TreeView tree = Tree(owner, nsf);
-                Node(tree, "($Calendar)").Checked = true;
-                Node(tree, "($Sent)").Checked = true;
-
-                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "default", false, 0, "MB", true, true))
-                {
-                    export.ShowDialog();
-                }
-            }
+            string destination = ExportChecked(nsf, "default", new[] { "($Calendar)", "($Sent)" });
 
             Assert.Equal(new[] { "Calendar/Review.ics", "Sent/Mail 1.msg" }, Files(destination + "/mail"));
         }
@@ -186,17 +159,7 @@ namespace TeldeRen.Tests
             string nsf = Database("names.nsf", View("($Contacts)",
                 Document(Item("Title", "Dr."), Item("FirstName", "Ann"), Item("LastName", "Lee"), Item("JobTitle", "Lead"), Item("MailAddress", "ann@acme.example"), Item("CellPhoneNumber", "300")),
                 Document(Item("FirstName", "Bob"), Item("LastName", "Ray"))));
-            string destination = NewFolder();
-            using (BulkExport owner = new BulkExport())
-            {
-                TreeView tree = Tree(owner, nsf);
-                Node(tree, "($Contacts)").Checked = true;
-
-                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "csv", false, 0, "MB", true, true))
-                {
-                    export.ShowDialog();
-                }
-            }
+            string destination = ExportChecked(nsf, "csv", new[] { "($Contacts)" });
 
             string[] lines = File.ReadAllLines(destination + "/names/Contacts.csv");
             string[] header = lines[0].Split(',');
@@ -210,17 +173,7 @@ namespace TeldeRen.Tests
         public void ASplitPstComesInSeveralArchives()
         {
             string nsf = Database("mail.nsf", View("($Inbox)", Mails(20)));
-            string destination = NewFolder();
-            using (BulkExport owner = new BulkExport())
-            {
-                TreeView tree = Tree(owner, nsf);
-                Node(tree, "($Inbox)").Checked = true;
-
-                using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", "pst", true, 0.002m, "MB", true, true))
-                {
-                    export.ShowDialog();
-                }
-            }
+            string destination = ExportChecked(nsf, "pst", new[] { "($Inbox)" }, true, 0.002m);
 
             string[] parts = Directory.GetFiles(destination, "*_*.pst");
             Assert.True(parts.Length > 1);

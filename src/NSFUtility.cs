@@ -14,17 +14,11 @@ namespace MailsDaddy
     /// </summary>
     public class NSFUtility
     {
-        #region private fields
-
-        private NotesSession Session;
-
-        #endregion
-
         // Constructor
 
+        /// <summary>Documents are read through the session that opened them, so none is kept.</summary>
         public NSFUtility(NotesSession session)
         {
-            Session = session;
         }
 
         #region Mail

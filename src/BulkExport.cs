@@ -491,9 +491,9 @@ namespace TeldeRen
                     tn1.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
                     foreach (NotesView view in SystemViews)
                     {
-                        count += Demo && view.EntryCount > 20 ? 20 : view.EntryCount;
                         if (view.Name.Contains("To do's"))
                         {
+                            count += Demo && view.EntryCount > 20 ? 20 : view.EntryCount;
                             System.Windows.Forms.TreeNode tln1 = new System.Windows.Forms.TreeNode();
                             tln1.ImageIndex = 2;
                             tln1.SelectedImageIndex = 1;
@@ -523,16 +523,16 @@ namespace TeldeRen
         }
 
         /// <summary>
-        /// Returns the first node whose text contains Name, or null if none does. It uses
-        /// containment rather than equality because leaf texts carry an entry count suffix such as
-        /// "2020 (4)". This also means "Work" matches "Workshop (3)".
+        /// Returns the first node whose text is Name, alone or with the entry count suffix that
+        /// leaf texts carry, such as "2020 (4)", or null if none is. "Work" does not match
+        /// "Workshop (3)".
         /// </summary>
         private TreeNode Find(TreeNodeCollection Nodes, string Name)
         {
             TreeNode tn = null;
             foreach (TreeNode tmp in Nodes)
             {
-                if (tmp.Text.Contains(Name))
+                if (tmp.Text == Name || tmp.Text.StartsWith(Name + " ("))
                 {
                     tn = tmp;
                     break;
@@ -672,12 +672,13 @@ namespace TeldeRen
             NotesView folderInfo;
             NSFInfo Data = (NSFInfo)Node.Tag;
             string folderName = Data.Title == null ? Node.Text : Data.Title;
-            // "Folders" and "To do's" are containers with no view behind them; only their children
-            // are exported.
+            // "Folders" and "To do's" are containers with no view behind them; the children of
+            // every node are exported below.
             if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Tag != null)
             {
                 folderInfo = NSFDatabase.GetView(Node.Name);
-                if (folderInfo.EntryCount > 0)
+                // Intermediate nodes have an empty Name and no view behind them.
+                if (folderInfo != null && folderInfo.EntryCount > 0)
                 {
                     NotesDocument entryRecord = folderInfo.GetFirstDocument();
                     MapiContact contact = new MapiContact();
@@ -712,7 +713,7 @@ namespace TeldeRen
                     }
                 }
             }
-            else if (Node.Nodes.Count > 0)
+            if (Node.Nodes.Count > 0)
             {
                 foreach (System.Windows.Forms.TreeNode tn in Node.Nodes)
                 {
@@ -760,7 +761,7 @@ namespace TeldeRen
                                 {
                                     Msg = NSF.ToMapiContact(entryRecord);
                                 }
-                                else if (Data.Title.Contains("Calendar"))
+                                else if (folderInfo.IsCalendar)
                                 {
                                     calendar = NSF.ToCalendar(entryRecord);
                                 }
@@ -816,7 +817,7 @@ namespace TeldeRen
                                     {
                                         ContactName = ContactName.Replace(c, '-');
                                     }
-                                    contact.Save(newPath + "/" + ContactName + ".vcf", ContactSaveFormat.VCard);
+                                    contact.Save(AppendFileNumberIfExists(newPath + "/" + ContactName + ".vcf", ".vcf"), ContactSaveFormat.VCard);
                                 }
                                 else
                                 {
@@ -880,9 +881,11 @@ namespace TeldeRen
                     Msg.Save(AppendFileNumberIfExists(path + ".mhtml", ".mhtml"), SaveOptions.DefaultMhtml);
                     break;
                 case "rtf":
-                    StreamWriter sw = new StreamWriter(new FileStream(AppendFileNumberIfExists(path + ".rtf", ".rtf"), FileMode.Create));
-                    sw.Write(Msg.Body);
-                    sw.Flush();
+                    using (StreamWriter sw = new StreamWriter(new FileStream(AppendFileNumberIfExists(path + ".rtf", ".rtf"), FileMode.Create)))
+                    {
+                        sw.Write(Msg.BodyRtf);
+                        sw.Flush();
+                    }
                     break;
                 default:
                     Msg.Save(AppendFileNumberIfExists(path + ".eml", ".eml"), SaveOptions.DefaultEml);

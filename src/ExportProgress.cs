@@ -78,6 +78,7 @@ namespace TeldeRen
         public ExportProgress(NotesSession session, TreeView tree, string nameconvention, string path, string option, string format, bool splitoption, decimal splitsize, string sizeunit, bool demo, bool excludeAll)
         {
             InitializeComponent();
+            FormClosed += Program.ReleaseOwnedForms;
             Session = session;
             PstTree = tree;
             NammingConvention = nameconvention;
@@ -192,6 +193,19 @@ namespace TeldeRen
                                 {
                                     try
                                     {
+                                        //Calculation of size to be splitted
+                                        long splitSize = (long)((SplitUnit == "MB") ? SplitSize * (1000000) : SplitSize * (1000000000));
+                                        // This is integer division of the source file size by the
+                                        // chunk size, worked out before it becomes the progress
+                                        // maximum. With "MB" a chunk is SplitSize × 1,000,000
+                                        // bytes, otherwise SplitSize × 1,000,000,000. A
+                                        // 1,250,000,000-byte file with a 500 MB chunk gives 2. A
+                                        // chunk size of zero makes this line throw, and the catch
+                                        // below then tells of the failure. Both event handlers are
+                                        // registered before SplitInto so that chunk progress
+                                        // reaches the label.
+                                        SplitCount = (int)(size / splitSize);
+
                                         //Set file path in progress label
                                         this.Invoke(
                                             new MethodInvoker(
@@ -204,18 +218,6 @@ namespace TeldeRen
                                                 )
                                             );
 
-
-                                        //Calculation of size to be splitted
-                                        long splitSize = (long)((SplitUnit == "MB") ? SplitSize * (1000000) : SplitSize * (1000000000));
-                                        // This is integer division of the source file size by the
-                                        // chunk size. With "MB" a chunk is SplitSize × 1,000,000
-                                        // bytes, otherwise SplitSize × 1,000,000,000. A
-                                        // 1,250,000,000-byte file with a 500 MB chunk gives 2. A
-                                        // chunk size of zero makes this line throw, and the catch
-                                        // below then ends the split step without a message. Both
-                                        // event handlers are registered before SplitInto so that
-                                        // chunk progress reaches the label.
-                                        SplitCount = (int)(size / splitSize);
 
                                         //To register event which fires when storage is processed for Split
                                         p.StorageProcessed += new StorageProcessedEventHandler(PstSplit_OnStorageProcessed);
@@ -236,9 +238,13 @@ namespace TeldeRen
                                         );
 
                                     }
-                                    catch (Exception es)
+                                    catch (Exception es) when (!(es is ThreadAbortException))
                                     {
-
+                                        // A failed split is told, not left behind "Export Completed!".
+                                        this.Invoke(new MethodInvoker(delegate
+                                        {
+                                            MessageBox.Show(this, es.Message, "Unable To Split PST File", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                        }));
                                     }
                                 }
                             }
@@ -381,7 +387,7 @@ namespace TeldeRen
                         else
                         {
                             //Create Mbox file
-                            using (FileStream f = new FileStream(temp_Destination_path + "/" + System.IO.Path.GetFileNameWithoutExtension(Folder.Text) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".mbox", FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                            using (FileStream f = new FileStream(temp_Destination_path + "/" + System.IO.Path.GetFileNameWithoutExtension(Folder.Text) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".mbox", FileMode.Create, FileAccess.ReadWrite))
                             {
                                 //Mbox writer for the file
                                 using (MboxrdStorageWriter mbox = new MboxrdStorageWriter(f, false))
@@ -708,6 +714,15 @@ namespace TeldeRen
             }
             return name;
         }
+
+        /// <summary>
+        /// The value as a CSV field: in double quotes, with each quote doubled. A null value gives
+        /// an empty field.
+        /// </summary>
+        private string ToCsvField(object value)
+        {
+            return "\"" + Convert.ToString(value).Replace("\"", "\"\"") + "\"";
+        }
         #endregion
 
         #region Unused
@@ -764,12 +779,12 @@ namespace TeldeRen
             // output directory.
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title;    //Folder name
 
-            //If Node is normal not presonalized
-            if (!folderName.Equals("Folders") && !folderName.Equals("To do's")) 
+            //If Node is normal not presonalized; intermediate nodes have an empty Name and no view
+            if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Name != "")
             {
-                // Grouping nodes named "Folders" or "To do's" have no view of their own and are
-                // handled in the else branch below.
-                if (Node.Tag != null)
+                // Grouping nodes named "Folders" or "To do's" have no view of their own; their
+                // children are handled below. Only a checked view is exported.
+                if (Node.Tag != null && Node.Checked)
                 {
                     string temp = path + "/" + folderName;
                     System.IO.Directory.CreateDirectory(temp);
@@ -797,7 +812,7 @@ namespace TeldeRen
                             new MethodInvoker(
                             delegate
                             {
-                                this.ProgressExport.Maximum += folderInfo.EntryCount;
+                                this.ProgressExport.Maximum = (Demo == true && folderInfo.EntryCount > 20) ? 20 : folderInfo.EntryCount;
                             }
                             )
                         );
@@ -824,7 +839,7 @@ namespace TeldeRen
                                 contact = (MapiContact)Msg.ToMapiMessageItem();
 
                                 //Save in .vcf format
-                                contact.Save(temp + "/" + ToFileName(contact.NameInfo.DisplayName) + ".vcf", ContactSaveFormat.VCard);
+                                contact.Save(AppendFileNumberIfExists(temp + "/" + ToFileName(contact.NameInfo.DisplayName) + ".vcf", ".vcf"), ContactSaveFormat.VCard);
 
                                 this.Invoke(
                                         new MethodInvoker(
@@ -853,24 +868,21 @@ namespace TeldeRen
                     } //if entries > 0
                 }
             }
-            else
+            //loop if Nodes inside Node
+            if (Node.Nodes.Count > 0)
             {
-                //loop if Nodes inside Node
-                if (Node.Nodes.Count > 0)
+                // Grouping nodes and views are descended into only when something below them is
+                // checked. Each child gets a subdirectory named after the node.
+                Selected = false;
+                IsNodeSelected(Node);
+                if (Selected == true)
                 {
-                    // Grouping nodes are descended into only when something below them is checked.
-                    // Each child gets a subdirectory named after the group.
-                    Selected = false;
-                    IsNodeSelected(Node);
-                    if (Selected == true)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
-                        foreach (TreeNode childNode in Node.Nodes)
-                        {
-                            string temp = path + "/" + folderName;
-                            System.IO.Directory.CreateDirectory(temp);
-                            //recursive call for exporting contacts
-                            ExportContactsVCF(childNode, temp);
-                        }
+                        string temp = path + "/" + folderName;
+                        System.IO.Directory.CreateDirectory(temp);
+                        //recursive call for exporting contacts
+                        ExportContactsVCF(childNode, temp);
                     }
                 }
             }
@@ -892,10 +904,10 @@ namespace TeldeRen
             NSFInfo NsfInfo = (NSFInfo)Node.Tag; //To store contact related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title; //Folder name
 
-            //If Node is normal not presonalized
-            if (!folderName.Equals("Folders") && !folderName.Equals("To do's")) 
+            //If Node is normal not presonalized; intermediate nodes have an empty Name and no view
+            if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Name != "")
             {
-                if (Node.Tag != null)
+                if (Node.Tag != null && Node.Checked)
                 {
                     Domino.NotesDatabase NSFDatabase = Session.GetDatabase("", NsfInfo.File, false);
                     folderInfo = NSFDatabase.GetView(Node.Name);
@@ -916,7 +928,7 @@ namespace TeldeRen
                             new MethodInvoker(
                             delegate
                             {
-                                this.ProgressExport.Maximum += folderInfo.EntryCount;
+                                this.ProgressExport.Maximum = (Demo == true && folderInfo.EntryCount > 20) ? 20 : folderInfo.EntryCount;
                             }
                             )
                         );
@@ -969,21 +981,18 @@ namespace TeldeRen
                     } // if entries > 0
                 }
             }
-            else
+            //loop if Nodes inside Node
+            if (Node.Nodes.Count > 0)
             {
-                //loop if Nodes inside Node
-                if (Node.Nodes.Count > 0)
+                // The node is searched again so that its children are visited only when one of
+                // them is checked.
+                Selected = false;
+                IsNodeSelected(Node);
+                if (Selected == true)
                 {
-                    // The grouping node is searched again so that its children are visited only
-                    // when one of them is checked.
-                    Selected = false;
-                    IsNodeSelected(Node);
-                    if (Selected == true)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
-                        foreach (TreeNode childNode in Node.Nodes)
-                        {
-                            ExportContactsPST(childNode, ContactsFolder);
-                        }
+                        ExportContactsPST(childNode, ContactsFolder);
                     }
                 }
             }
@@ -1004,10 +1013,10 @@ namespace TeldeRen
             NSFInfo NsfInfo = (NSFInfo)Node.Tag; //To store contact related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title; //Folder name
 
-            //If Node is normal not presonalized
-            if (!folderName.Equals("Folders") && !folderName.Equals("To do's")) 
+            //If Node is normal not presonalized; intermediate nodes have an empty Name and no view
+            if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Name != "")
             {
-                if (Node.Tag != null)
+                if (Node.Tag != null && Node.Checked)
                 {
                     NotesDatabase NSFDatabase = Session.GetDatabase("", NsfInfo.File, false);
                     folderInfo = NSFDatabase.GetView(Node.Name);
@@ -1053,7 +1062,7 @@ namespace TeldeRen
                             new MethodInvoker(
                             delegate
                             {
-                                this.ProgressExport.Maximum += folderInfo.EntryCount;
+                                this.ProgressExport.Maximum = (Demo == true && folderInfo.EntryCount > 20) ? 20 : folderInfo.EntryCount;
                             }
                             )
                         );
@@ -1088,26 +1097,26 @@ namespace TeldeRen
                                 }
                                 else bday = "";
 
-                                //Contact row
-                                string row = contact.NameInfo.GivenName + "," + contact.NameInfo.MiddleName + "," +
-                                    contact.NameInfo.Surname + "," + contact.NameInfo.DisplayNamePrefix + "," + contact.NameInfo.Initials + "," + contact.PersonalInfo.BusinessHomePage + "," + contact.PersonalInfo.Gender.ToString()
-                                    + "," + bday + "," + contact.Events.WeddingAnniversary.Date.ToString() + "," + contact.ProfessionalInfo.OfficeLocation + "," + contact.PersonalInfo.Language
-                                    + "," + contact.PersonalInfo.FreeBusyLocation + "," + contact.Body + "," + contact.ElectronicAddresses.Email1.EmailAddress + "," + contact.ElectronicAddresses.Email2.EmailAddress
-                                    + "," + contact.ElectronicAddresses.Email3.EmailAddress + "," + contact.Telephones.PrimaryTelephoneNumber + "," + contact.Telephones.HomeTelephoneNumber + "," + contact.Telephones.Home2TelephoneNumber
-                                    + "," + contact.Telephones.MobileTelephoneNumber + "," + contact.Telephones.PagerTelephoneNumber + "," + contact.ElectronicAddresses.BusinessFax.FaxNumber + "," + contact.PhysicalAddresses.HomeAddress.Address
-                                    + "," + contact.PhysicalAddresses.HomeAddress.Street + "," + contact.PhysicalAddresses.HomeAddress.PostOfficeBox + "," + contact.PhysicalAddresses.HomeAddress.City + "," + contact.PhysicalAddresses.HomeAddress.StateOrProvince
-                                    + "," + contact.PhysicalAddresses.HomeAddress.PostalCode + "," + contact.PhysicalAddresses.HomeAddress.CountryCode + "," + contact.PersonalInfo.SpouseName + "," + contact.PersonalInfo.Children?.ToString()
-                                    + "," + contact.ProfessionalInfo.ManagerName + "," + contact.ProfessionalInfo.Assistant + "," + contact.PersonalInfo.ReferredByName + "," + contact.Telephones.CompanyMainTelephoneNumber
-                                    + "," + contact.Telephones.BusinessTelephoneNumber + "," + contact.Telephones.Business2TelephoneNumber + "," + contact.ElectronicAddresses.BusinessFax.FaxNumber + "," + contact.Telephones.AssistantTelephoneNumber
-                                    + "," + contact.Companies?.ToString() + "," + contact.ProfessionalInfo.Title + "," + contact.ProfessionalInfo.DepartmentName + "," + contact.ProfessionalInfo.OfficeLocation
-                                    + "," + contact.PersonalInfo.OrganizationalIdNumber + "," + contact.ProfessionalInfo.Profession + "," + contact.PersonalInfo.Account + "," + contact.PhysicalAddresses.WorkAddress.Address
-                                    + "," + contact.PhysicalAddresses.WorkAddress.Street + "," + contact.PhysicalAddresses.WorkAddress.PostOfficeBox + "," + contact.PhysicalAddresses.WorkAddress.City + "," + contact.PhysicalAddresses.WorkAddress.StateOrProvince
-                                    + "," + contact.PhysicalAddresses.WorkAddress.PostalCode + "," + contact.PhysicalAddresses.WorkAddress.Country + "," + contact.Telephones.OtherTelephoneNumber + "," + contact.PhysicalAddresses.OtherAddress.Address
-                                    + "," + contact.PhysicalAddresses.OtherAddress.Street + "," + contact.PhysicalAddresses.OtherAddress.PostOfficeBox + "," + contact.PhysicalAddresses.OtherAddress.City + "," + contact.PhysicalAddresses.OtherAddress.StateOrProvince
-                                    + "," + contact.PhysicalAddresses.OtherAddress.PostalCode + "," + contact.PhysicalAddresses.OtherAddress.Country + "," + contact.Telephones.CallbackTelephoneNumber + "," + contact.Telephones.CarTelephoneNumber
-                                    + "," + contact.Telephones.IsdnNumber + "," + contact.Telephones.TtyTddPhoneNumber + "," + contact.Telephones.TelexNumber + "," + contact.OtherFields.UserField1 + "," + contact.OtherFields.UserField2
-                                    + "," + contact.OtherFields.UserField3 + "," + contact.OtherFields.UserField4 + "," + contact.Mileage + "," + contact.PersonalInfo.Hobbies + "," + contact.Billing
-                                    + "," + contact.Sensitivity.ToString() + "," + contact.Categories?.ToString();
+                                //Contact row, each value quoted so that commas and quotes stay in their column
+                                string row = ToCsvField(contact.NameInfo.GivenName) + "," + ToCsvField(contact.NameInfo.MiddleName) + "," +
+                                    ToCsvField(contact.NameInfo.Surname) + "," + ToCsvField(contact.NameInfo.DisplayNamePrefix) + "," + ToCsvField(contact.NameInfo.Initials) + "," + ToCsvField(contact.PersonalInfo.BusinessHomePage) + "," + ToCsvField(contact.PersonalInfo.Gender.ToString())
+                                    + "," + ToCsvField(bday) + "," + ToCsvField(contact.Events.WeddingAnniversary.Date.ToString()) + "," + ToCsvField(contact.ProfessionalInfo.OfficeLocation) + "," + ToCsvField(contact.PersonalInfo.Language)
+                                    + "," + ToCsvField(contact.PersonalInfo.FreeBusyLocation) + "," + ToCsvField(contact.Body) + "," + ToCsvField(contact.ElectronicAddresses.Email1.EmailAddress) + "," + ToCsvField(contact.ElectronicAddresses.Email2.EmailAddress)
+                                    + "," + ToCsvField(contact.ElectronicAddresses.Email3.EmailAddress) + "," + ToCsvField(contact.Telephones.PrimaryTelephoneNumber) + "," + ToCsvField(contact.Telephones.HomeTelephoneNumber) + "," + ToCsvField(contact.Telephones.Home2TelephoneNumber)
+                                    + "," + ToCsvField(contact.Telephones.MobileTelephoneNumber) + "," + ToCsvField(contact.Telephones.PagerTelephoneNumber) + "," + ToCsvField(contact.ElectronicAddresses.HomeFax.FaxNumber) + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.Address)
+                                    + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.Street) + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.PostOfficeBox) + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.City) + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.StateOrProvince)
+                                    + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.PostalCode) + "," + ToCsvField(contact.PhysicalAddresses.HomeAddress.CountryCode) + "," + ToCsvField(contact.PersonalInfo.SpouseName) + "," + ToCsvField(contact.PersonalInfo.Children?.ToString())
+                                    + "," + ToCsvField(contact.ProfessionalInfo.ManagerName) + "," + ToCsvField(contact.ProfessionalInfo.Assistant) + "," + ToCsvField(contact.PersonalInfo.ReferredByName) + "," + ToCsvField(contact.Telephones.CompanyMainTelephoneNumber)
+                                    + "," + ToCsvField(contact.Telephones.BusinessTelephoneNumber) + "," + ToCsvField(contact.Telephones.Business2TelephoneNumber) + "," + ToCsvField(contact.ElectronicAddresses.BusinessFax.FaxNumber) + "," + ToCsvField(contact.Telephones.AssistantTelephoneNumber)
+                                    + "," + ToCsvField(contact.Companies?.ToString()) + "," + ToCsvField(contact.ProfessionalInfo.Title) + "," + ToCsvField(contact.ProfessionalInfo.DepartmentName) + "," + ToCsvField(contact.ProfessionalInfo.OfficeLocation)
+                                    + "," + ToCsvField(contact.PersonalInfo.OrganizationalIdNumber) + "," + ToCsvField(contact.ProfessionalInfo.Profession) + "," + ToCsvField(contact.PersonalInfo.Account) + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.Address)
+                                    + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.Street) + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.PostOfficeBox) + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.City) + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.StateOrProvince)
+                                    + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.PostalCode) + "," + ToCsvField(contact.PhysicalAddresses.WorkAddress.Country) + "," + ToCsvField(contact.Telephones.OtherTelephoneNumber) + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.Address)
+                                    + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.Street) + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.PostOfficeBox) + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.City) + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.StateOrProvince)
+                                    + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.PostalCode) + "," + ToCsvField(contact.PhysicalAddresses.OtherAddress.Country) + "," + ToCsvField(contact.Telephones.CallbackTelephoneNumber) + "," + ToCsvField(contact.Telephones.CarTelephoneNumber)
+                                    + "," + ToCsvField(contact.Telephones.IsdnNumber) + "," + ToCsvField(contact.Telephones.TtyTddPhoneNumber) + "," + ToCsvField(contact.Telephones.TelexNumber) + "," + ToCsvField(contact.OtherFields.UserField1) + "," + ToCsvField(contact.OtherFields.UserField2)
+                                    + "," + ToCsvField(contact.OtherFields.UserField3) + "," + ToCsvField(contact.OtherFields.UserField4) + "," + ToCsvField(contact.Mileage) + "," + ToCsvField(contact.PersonalInfo.Hobbies) + "," + ToCsvField(contact.Billing)
+                                    + "," + ToCsvField(contact.Sensitivity.ToString()) + "," + ToCsvField(contact.Categories?.ToString());
 
                                 //Remove line breaks and append the row
                                 ContactsCSV.AppendLine(row.Replace("\r\n, \r\n", "").Replace("\r\n", ""));
@@ -1139,22 +1148,19 @@ namespace TeldeRen
                     }
                 }
             }
-            else
+            //if Nodes inside Node
+            if (Node.Nodes.Count > 0)
             {
-                //if Nodes inside Node
-                if (Node.Nodes.Count > 0)
+                Selected = false;
+                IsNodeSelected(Node);
+                if (Selected == true)
                 {
-                    Selected = false;
-                    IsNodeSelected(Node);
-                    if (Selected == true)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
-                        foreach (TreeNode childNode in Node.Nodes)
-                        {
-                            string temp = path + "/" + folderName;
-                            System.IO.Directory.CreateDirectory(temp);
-                            //recursive call for exporting contacts
-                            ExportContactsCSV(childNode, temp);
-                        }
+                        string temp = path + "/" + folderName;
+                        System.IO.Directory.CreateDirectory(temp);
+                        //recursive call for exporting contacts
+                        ExportContactsCSV(childNode, temp);
                     }
                 }
             }
@@ -1184,7 +1190,7 @@ namespace TeldeRen
             //If Node is normal not presonalized
             if (!folderName.Equals("Folders") && !folderName.Equals("To do's")) 
             {
-                if (Node.Tag != null)
+                if (Node.Tag != null && Node.Checked)
                 {
 
                     NotesDatabase NSFDatabase = Session.GetDatabase("", NsfInfo.File, false);
@@ -1712,7 +1718,7 @@ namespace TeldeRen
                                 // created below.
                                 string filepath = path + "/" + folderName + ".mbox";
 
-                                using (FileStream stream = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite))
+                                using (FileStream stream = new FileStream(filepath, FileMode.Create, FileAccess.ReadWrite))
                                 {
                                     using (MboxrdStorageWriter mbox = new MboxrdStorageWriter(stream, false))
                                     {
@@ -1874,13 +1880,13 @@ namespace TeldeRen
                                     MapiMessage Msg = new MapiMessage();
 
                                     // The checks run in this order: address book file, calendar
-                                    // title, notebook file, To do's view. The first match decides
+                                    // view, notebook file, To do's view. The first match decides
                                     // the conversion, and anything else is treated as mail.
                                     if (NsfInfo.File.Contains("names"))
                                     {
                                         Msg = NSF.ToMapiContact(getDoc);
                                     }
-                                    else if (NsfInfo.Title.Contains("Calendar"))
+                                    else if (folderInfo.IsCalendar == true)
                                     {
                                         CalendarMailItem = NSF.ToCalendar(getDoc);
                                     }
@@ -1935,7 +1941,7 @@ namespace TeldeRen
                                     else if (NsfInfo.File.Contains("names"))
                                     {
                                         var contact = (MapiContact)Msg.ToMapiMessageItem();
-                                        contact.Save(temp + "/" + ToFileName(contact.NameInfo.DisplayName) + ".vcf", ContactSaveFormat.VCard);
+                                        contact.Save(AppendFileNumberIfExists(temp + "/" + ToFileName(contact.NameInfo.DisplayName) + ".vcf", ".vcf"), ContactSaveFormat.VCard);
                                     }
                                     else
                                     {
@@ -2049,11 +2055,11 @@ namespace TeldeRen
                     break;
                 //rtf save format
                 case "rtf":
-                    // Only the message body text is written; FileMode.Create replaces a file at
-                    // the chosen path.
+                    // The message body is written as RTF; FileMode.Create replaces a file at the
+                    // chosen path.
                     using (StreamWriter sw = new StreamWriter(new FileStream(AppendFileNumberIfExists(path + ".rtf", ".rtf"), FileMode.Create)))
                     {
-                        sw.Write(Msg.Body);
+                        sw.Write(Msg.BodyRtf);
                         sw.Flush();
                     }
                     break;

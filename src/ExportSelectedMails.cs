@@ -21,6 +21,7 @@ namespace TeldeRen
 		private string OstFilePath;
 		private string FolderName;
 		private Thread ExportingThread;
+		private int FailedCount;
 		/// <summary>
 		/// Characters replaced with '-' in subject and sender before they go into a file name. The
 		/// list covers those Windows forbids in names plus a few more.
@@ -121,6 +122,10 @@ namespace TeldeRen
 			{
 				progressBarExport.Value = progressBarExport.Maximum;
 				labelProgress.Text = "[ Export Completed.. ]";
+				if (FailedCount > 0)
+				{
+					MessageBox.Show(this, FailedCount + " Messages Could Not Be Exported In " + Format.ToUpper() + " Format!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				}
 				// Setting DialogResult closes the form if it was opened with ShowDialog.
 				base.DialogResult = DialogResult.OK;
 			}));
@@ -198,6 +203,8 @@ namespace TeldeRen
 			}
 			catch (Exception)
 			{
+				// A message that cannot be saved in the format is counted and told at the end.
+				FailedCount++;
 			}
 		}
 		private void ExportPst()
@@ -238,7 +245,7 @@ namespace TeldeRen
 			switch (Format)
 			{
 			case "emlx":
-				mail.Save(AppendFileNumberIfExists(path + ".emlx", ".emlx"), SaveOptions.DefaultEml);
+				mail.Save(AppendFileNumberIfExists(path + ".emlx", ".emlx"), new EmlSaveOptions(MailMessageSaveType.EmlxFormat));
 				break;
 			case "eml":
 				mail.Save(AppendFileNumberIfExists(path + ".eml", ".eml"), SaveOptions.DefaultEml);
@@ -256,9 +263,11 @@ namespace TeldeRen
 				((MapiContact)message.ToMapiMessageItem()).Save(AppendFileNumberIfExists(path + ".vcf", ".vcf"), ContactSaveFormat.VCard);
 				break;
 			case "rtf":
-				StreamWriter rtfFile = new StreamWriter(new FileStream(AppendFileNumberIfExists(path + ".rtf", ".rtf"), FileMode.Create));
-				rtfFile.Write(mail.Body);
-				rtfFile.Flush();
+				using (StreamWriter rtfFile = new StreamWriter(new FileStream(AppendFileNumberIfExists(path + ".rtf", ".rtf"), FileMode.Create)))
+				{
+					rtfFile.Write(message.BodyRtf);
+					rtfFile.Flush();
+				}
 				break;
 			default:
 				mail.Save(AppendFileNumberIfExists(path + ".eml", ".eml"), SaveOptions.DefaultEml);

@@ -109,6 +109,7 @@ namespace MailsDaddy
             contact.ElectronicAddresses.Email1.EmailAddress = GetText(doc, "MailAddress");
             contact.ElectronicAddresses.Email1.DisplayName = contact.NameInfo.DisplayName;
             contact.ElectronicAddresses.BusinessFax.FaxNumber = GetText(doc, "OfficeFAXPhoneNumber");
+            contact.ElectronicAddresses.HomeFax.FaxNumber = GetText(doc, "HomeFAXPhoneNumber");
             contact.Companies = GetText(doc, "CompanyName");
             contact.ProfessionalInfo.Title = GetText(doc, "JobTitle");
             contact.ProfessionalInfo.DepartmentName = GetText(doc, "Department");

@@ -93,15 +93,36 @@ namespace TeldeRen
         }
         #endregion
 
+        #region Search Mails Closed
+        private void SearchMails_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // A search still running ends with the dialog.
+            if (searchThread != null)
+            {
+                searchThread.Abort();
+            }
+        }
+        #endregion
+
         #region Search Mails
 
         #region Button Search - Mouse Click
         /// <summary>
-        /// Selected is set only by treeViewSearch_AfterCheck, so a search cannot start until a tree
-        /// box has been ticked or unticked at least once.
+        /// A search starts only when a box in the tree is ticked, and not while another search
+        /// is still running.
         /// </summary>
         private void buttonSearch_Click(object sender, EventArgs e)
         {
+            if (this.searchThread != null && this.searchThread.IsAlive)
+            {
+                return;
+            }
+            // The worker resets Selected as it walks the tree, so the tree is read afresh here.
+            this.Selected = false;
+            foreach (TreeNode Nd in treeViewSearch.Nodes)
+            {
+                IsNodeSelected(Nd);
+            }
             this.buttonSearch.Enabled = false;
             //Thread for Search
             this.searchThread = new Thread(this.Search);
@@ -119,7 +140,7 @@ namespace TeldeRen
                 }
                 searchThread.Start();
                 // The button is re-enabled as soon as the thread starts, without waiting for it to
-                // finish; Stop is the only way to end it early.
+                // finish; a click meanwhile starts nothing, and Stop is the only way to end it early.
                 this.buttonSearch.Enabled = true;
             }
             else
@@ -593,9 +614,14 @@ namespace TeldeRen
             // The selected row's index maps straight to its message in searchResultList, because
             // rows and results are added in the same order.
             MapiMessage message = searchResultList[mailList.Items.IndexOf(mailList.SelectedItems[0])];
-            // Colons are not allowed in Windows file names, so they are replaced, e.g. "Re: Plan"
-            // becomes "Re- Plan".
-            saveFileDialog.FileName = message.Subject.Replace(":", "-");
+            // Characters not allowed in Windows file names are replaced, e.g. "Re: Plan" becomes
+            // "Re- Plan". A message without a subject gives an empty name.
+            string fileName = message.Subject ?? "";
+            foreach (char ch in "\\/:*?\"<>|")
+            {
+                fileName = fileName.Replace(ch, '-');
+            }
+            saveFileDialog.FileName = fileName;
             saveFileDialog.Filter = ".msg|*.msg";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -1198,6 +1224,7 @@ namespace TeldeRen
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = " Search Mail(s)";
             this.Load += new System.EventHandler(this.SearchMails_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SearchMails_FormClosed);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.Panel2.PerformLayout();

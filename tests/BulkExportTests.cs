@@ -74,8 +74,10 @@ namespace TeldeRen.Tests
         [Fact]
         public void AnAddressBookGoesToContactsWithTwentyInTheDemo()
         {
-            string[] people = Enumerable.Range(1, 25).Select(i => Document(Item("Form", "Person"), Item("FirstName", "Person"), Item("LastName", i.ToString()))).ToArray();
-            string nsf = Database("names.nsf", View("($Contacts)", people));
+            string[] people = Enumerable.Range(1, 25).Select(i => Person("Person", i.ToString())).ToArray();
+            // Nested views: "People" stands for no view, "Clients" is a view with a subview.
+            string nsf = Database("names.nsf", View("($Contacts)", people), View(@"People\Staff", Person("Cy", "Park")),
+                View("Clients", Person("Dee", "Fox")), View(@"Clients\Old", Person("Eve", "Ng")));
             string pst = Path.Combine(NewFolder(), "names.pst");
             using (BulkExport form = Window())
             {
@@ -83,7 +85,7 @@ namespace TeldeRen.Tests
 
                 form.StartPSTExport(nsf, pst, row.Cells[4], row.Cells[5], false);
 
-                Assert.Equal(20, PstFolders(pst)["Contacts"]);
+                Assert.Equal(23, PstFolders(pst)["Contacts"]);
             }
         }
 
@@ -91,7 +93,9 @@ namespace TeldeRen.Tests
         public void FileExportWritesAFolderTreeOfMessagesAndCalendars()
         {
             string appointment = Document(Item("Form", "Appointment"), Item("Subject", "Review: Q1/Q2"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"), Item("EndDateTime", "2021-03-10T15:00:00", "datetime"));
-            string nsf = Database("mail.nsf", View("($Inbox)", Mails(25)), View("($Calendar)", appointment), View(@"Projects\2020", Mails(1)));
+            string meeting = Document(Item("Form", "Appointment"), Item("Subject", "Plan"), Item("StartDateTime", "2021-03-11T09:00:00", "datetime"));
+            string nsf = Database("mail.nsf", View("($Inbox)", Mails(25)), View("($Calendar)", appointment), View(@"Projects\2020", Mails(1)),
+                "<view name=\"Meetings\" calendar=\"true\">" + meeting + "</view>");
             string destination = NewFolder();
             using (BulkExport form = Window())
             {
@@ -103,10 +107,26 @@ namespace TeldeRen.Tests
                 Assert.Equal(20, files.Count(f => f.StartsWith("Inbox/") && f.EndsWith(".eml")));
                 Assert.Contains("Calendar/Review- Q1-Q2.ics", files);
                 Assert.Contains("Folders/Projects/2020/Mail 1.eml", files);
+                Assert.Contains("Folders/Meetings/Plan.ics", files);
                 MimeMessage mail = MimeMessage.Load(destination + "/mail/Inbox/Mail 3.eml");
                 Assert.Equal("ann@acme.example", mail.From.Mailboxes.Single().Address);
                 Assert.Equal("Body 3", mail.TextBody.Trim());
                 Assert.Equal("Completed", row.Cells[4].Value);
+            }
+        }
+
+        [Fact]
+        public void AnAddressBookGoesToAVcfFileAContactWithoutOverwriting()
+        {
+            string nsf = Database("names.nsf", View("($Contacts)", Person("Ann", "Lee"), Person("Ann", "Lee")));
+            string destination = NewFolder();
+            using (BulkExport form = Window())
+            {
+                DataGridViewRow row = Grid(form).Rows[Grid(form).Rows.Add(nsf, "1 KB", "EML", false)];
+
+                form.StartAllExport(nsf, destination, row.Cells[4], row.Cells[5], "EML", false);
+
+                Assert.Equal(new[] { "Contacts/Ann Lee (1).vcf", "Contacts/Ann Lee.vcf" }, Files(destination + "/names"));
             }
         }
 

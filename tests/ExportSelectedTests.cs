@@ -26,7 +26,8 @@ namespace TeldeRen.Tests
             return results;
         }
 
-        private static string Export(List<MapiMessage> results, string format, string naming)
+        /// <summary>Exports the results to a new folder and gives it; texts gets the message boxes' texts.</summary>
+        private static string Export(List<MapiMessage> results, string format, string naming, List<string> texts = null)
         {
             string destination = NewFolder();
             using (ExportSelected dialog = new ExportSelected(results))
@@ -35,7 +36,8 @@ namespace TeldeRen.Tests
                 Field<ComboBox>(dialog, "comboBoxNaming").SelectedItem = naming;
                 Field<TextBox>(dialog, "tbxDestinationPath").Text = destination;
 
-                Answering(() => Call(dialog, "btnExport_Click", null, EventArgs.Empty));
+                List<string> shown = Answering(() => Call(dialog, "btnExport_Click", null, EventArgs.Empty));
+                texts?.AddRange(shown);
             }
             return destination;
         }
@@ -60,6 +62,16 @@ namespace TeldeRen.Tests
             {
                 Assert.Equal(new[] { "Mail 1", "Mail 2", "Mail 3" }, zip.Entries.Where(e => e.FullName.StartsWith("Search Results/") && e.Name != "").Select(e => Path.GetFileNameWithoutExtension(e.Name)).OrderBy(n => n));
             }
+        }
+
+        [Fact]
+        public void MailsThatCannotBeSavedInTheFormatAreTold()
+        {
+            List<string> texts = new List<string>();
+            string destination = Export(Results(3), "ICS", "Subject", texts);
+
+            Assert.Equal(new[] { "3 Messages Could Not Be Exported In ICS Format!" }, texts);
+            Assert.Empty(Files(destination));
         }
 
         [Fact]

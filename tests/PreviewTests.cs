@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
+using Microsoft.VisualBasic.FileIO;
 using Domino;
 using MimeKit;
 using Xunit;
@@ -35,10 +37,13 @@ namespace TeldeRen.Tests
             return tree.Nodes.Find(name, true).Single();
         }
 
-        /// <summary>Exports the views of those names, checked in the file's tree, in the demo; gives the destination.</summary>
-        private static string ExportChecked(string nsf, string format, string[] views, bool split = false, decimal size = 0)
+        /// <summary>
+        /// Exports the views of those names, checked in the file's tree, in the demo, to a new folder
+        /// or the one given; after sees the finished window. Gives the destination.
+        /// </summary>
+        private static string ExportChecked(string nsf, string format, string[] views, bool split = false, decimal size = 0, string destination = null, Action<ExportProgress> after = null)
         {
-            string destination = NewFolder();
+            destination = destination ?? NewFolder();
             using (BulkExport owner = new BulkExport())
             {
                 TreeView tree = Tree(owner, nsf);
@@ -48,6 +53,7 @@ namespace TeldeRen.Tests
                 using (ExportProgress export = new ExportProgress(new NotesSession(), tree, "", destination, "", format, split, size, "MB", true, true))
                 {
                     Assert.Equal(DialogResult.OK, export.ShowDialog());
+                    after?.Invoke(export);
                 }
             }
             return destination;
@@ -144,29 +150,76 @@ namespace TeldeRen.Tests
         }
 
         [Fact]
+        public void AnMboxAFolderExportedAgainReplacesTheFile()
+        {
+            string destination = ExportChecked(Database("mail.nsf", View("($Inbox)", Mails(5))), "dmbox", new[] { "($Inbox)" });
+            ExportChecked(Database("mail.nsf", View("($Inbox)", Mails(2))), "dmbox", new[] { "($Inbox)" }, destination: destination);
+
+            using (FileStream stream = File.OpenRead(destination + "/mail/Inbox.mbox"))
+            {
+                MimeParser parser = new MimeParser(stream, MimeFormat.Mbox);
+                List<string> subjects = new List<string>();
+                while (!parser.IsEndOfStream)
+                    subjects.Add(parser.ParseMessage().Subject);
+                Assert.Equal(new[] { "Mail 1", "Mail 2" }, subjects);
+            }
+        }
+
+        [Fact]
         public void TheDefaultFormatWritesACalendarOnceAsIcs()
         {
             string appointment = Document(Item("Subject", "Review"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"));
-            string nsf = Database("mail.nsf", View("($Calendar)", appointment), View("($Sent)", Mails(1)));
-            string destination = ExportChecked(nsf, "default", new[] { "($Calendar)", "($Sent)" });
+            string meeting = Document(Item("Subject", "Plan"), Item("StartDateTime", "2021-03-11T09:00:00", "datetime"));
+            string nsf = Database("mail.nsf", View("($Calendar)", appointment), View("($Sent)", Mails(1)), "<view name=\"Meetings\" calendar=\"true\">" + meeting + "</view>");
+            string destination = ExportChecked(nsf, "default", new[] { "($Calendar)", "($Sent)", "Meetings" });
 
-            Assert.Equal(new[] { "Calendar/Review.ics", "Sent/Mail 1.msg" }, Files(destination + "/mail"));
+            Assert.Equal(new[] { "Calendar/Review.ics", "Meetings/Plan.ics", "Sent/Mail 1.msg" }, Files(destination + "/mail"));
         }
 
         [Fact]
         public void AnAddressBookGoesToCsvWithAHeaderAndARowAContact()
         {
             string nsf = Database("names.nsf", View("($Contacts)",
-                Document(Item("Title", "Dr."), Item("FirstName", "Ann"), Item("LastName", "Lee"), Item("JobTitle", "Lead"), Item("MailAddress", "ann@acme.example"), Item("CellPhoneNumber", "300")),
+                Document(Item("Title", "Dr."), Item("FirstName", "Ann"), Item("LastName", "Lee"), Item("JobTitle", "Lead"), Item("MailAddress", "ann@acme.example"), Item("CellPhoneNumber", "300"),
+                    Item("OfficeFAXPhoneNumber", "400"), Item("HomeFAXPhoneNumber", "500"), Item("Comment", "Met in \"Rome\", 2019")),
                 Document(Item("FirstName", "Bob"), Item("LastName", "Ray"))));
             string destination = ExportChecked(nsf, "csv", new[] { "($Contacts)" });
 
-            string[] lines = File.ReadAllLines(destination + "/names/Contacts.csv");
-            string[] header = lines[0].Split(',');
-            Dictionary<string, string> ann = header.Zip(lines[1].Split(','), (h, v) => new { h, v }).ToDictionary(p => p.h, p => p.v);
-            Assert.Equal(3, lines.Length);
-            Assert.Equal(header.Length, lines[2].Split(',').Length);
-            Assert.Equal(new[] { "Ann", "Lee", "Dr.", "Lead", "ann@acme.example", "300" }, new[] { ann["First Name"], ann["Last Name"], ann["Title"], ann["Job Title"], ann["E-mail Address"], ann["Mobile Phone"] });
+            List<string[]> lines = new List<string[]>();
+            using (TextFieldParser parser = new TextFieldParser(destination + "/names/Contacts.csv") { Delimiters = new[] { "," }, HasFieldsEnclosedInQuotes = true })
+            {
+                while (!parser.EndOfData)
+                    lines.Add(parser.ReadFields());
+            }
+            Dictionary<string, string> ann = lines[0].Zip(lines[1], (h, v) => new { h, v }).ToDictionary(p => p.h, p => p.v);
+            Assert.Equal(3, lines.Count);
+            Assert.Equal(lines[0].Length, lines[2].Length);
+            Assert.Equal(new[] { "Ann", "Lee", "Dr.", "Lead", "ann@acme.example", "300", "500", "400", "Met in \"Rome\", 2019" },
+                new[] { ann["First Name"], ann["Last Name"], ann["Title"], ann["Job Title"], ann["E-mail Address"], ann["Mobile Phone"], ann["Home Fax"], ann["Business Fax"], ann["Notes"] });
+        }
+
+        [Fact]
+        public void AVcfExportWritesEveryContactOfTheCheckedViewsOnly()
+        {
+            string nsf = Database("names.nsf", View("($Contacts)", Person("Ann", "Lee"), Person("Ann", "Lee")), View("($Trash)", Person("Bob", "Ray")),
+                View(@"People\Staff", Person("Cy", "Park")), View("Clients", Person("Dee", "Fox")), View(@"Clients\Old", Person("Eve", "Ng")));
+            int maximum = 0;
+            string destination = ExportChecked(nsf, "vcf", new[] { "($Contacts)", @"People\Staff", "Clients", @"Clients\Old" },
+                after: export => maximum = Field<ProgressBar>(export, "ProgressExport").Maximum);
+
+            Assert.Equal(new[] { "Contacts/Ann Lee (1).vcf", "Contacts/Ann Lee.vcf", "Folders/Clients/Dee Fox.vcf", "Folders/Clients/Old/Eve Ng.vcf", "Folders/People/Staff/Cy Park.vcf" },
+                Files(destination + "/names"));
+            // The last view's one contact, counted once.
+            Assert.Equal(1, maximum);
+        }
+
+        [Fact]
+        public void AnIcsExportLeavesOutAnUncheckedCalendar()
+        {
+            string appointment = Document(Item("Subject", "Review"), Item("StartDateTime", "2021-03-10T14:00:00", "datetime"));
+            string destination = ExportChecked(Database("mail.nsf", View("($Calendar)", appointment), View("($Inbox)", Mails(1))), "ics", new[] { "($Inbox)" });
+
+            Assert.Empty(Files(destination));
         }
 
         [Fact]
@@ -178,6 +231,32 @@ namespace TeldeRen.Tests
             string[] parts = Directory.GetFiles(destination, "*_*.pst");
             Assert.True(parts.Length > 1);
             Assert.Equal(20, parts.Sum(p => { using (ZipArchive zip = ZipFile.OpenRead(p)) return zip.Entries.Count(e => e.FullName.StartsWith("Inbox/") && e.Name != ""); }));
+        }
+
+        [Fact]
+        public void SearchRunsOneAtATimeAndCanBeRepeated()
+        {
+            string nsf = Database("mail.nsf", Inbox, View("Projects", Mails(1)));
+            using (BulkExport owner = new BulkExport())
+            using (SearchMails search = new SearchMails(new NotesSession(), Tree(owner, nsf), true))
+            {
+                IntPtr handle = search.Handle;
+                Node(Field<TreeView>(search, "treeViewSearch"), "($Inbox)").Checked = true;
+                Field<RadioButton>(search, "radioButtonSubject").Checked = true;
+                Field<TextBox>(search, "Subject").Text = "bud";
+
+                List<string> texts = Answering(() =>
+                {
+                    // The second click comes while the first search waits for this thread.
+                    Call(search, "buttonSearch_Click", null, EventArgs.Empty);
+                    Call(search, "buttonSearch_Click", null, EventArgs.Empty);
+                    WaitFor(() => !Field<Thread>(search, "searchThread").IsAlive);
+                    Call(search, "buttonSearch_Click", null, EventArgs.Empty);
+                    WaitFor(() => !Field<Thread>(search, "searchThread").IsAlive);
+                });
+
+                Assert.Equal(new[] { "1 Messages Found!", "1 Messages Found!" }, texts);
+            }
         }
 
         [Theory]

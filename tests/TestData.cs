@@ -52,6 +52,11 @@ namespace TeldeRen.Tests
                 Item("PostedDate", new DateTime(2021, 1, 1).AddDays(i).ToString("s"), "datetime"), Item("Body", "Body " + i))).ToArray();
         }
 
+        public static string Person(string first, string last)
+        {
+            return Document(Item("Form", "Person"), Item("FirstName", first), Item("LastName", last));
+        }
+
         public static string Sample(string fileName)
         {
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs", "Domino", fileName);

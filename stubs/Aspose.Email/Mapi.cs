@@ -3,6 +3,7 @@
 // task and note items that a message's class stands for.
 using System;
 using System.Collections.Generic;
+using System.Text;
 using Aspose.Email.Tasks;
 using Aspose.Email.Tools;
 
@@ -98,6 +99,27 @@ namespace Aspose.Email.Mapi
         public string Subject { get; set; }
 
         public string Body { get; set; }
+
+        /// <summary>The text body as RTF: RTF's control characters escaped, lines as paragraphs.</summary>
+        public string BodyRtf
+        {
+            get
+            {
+                StringBuilder rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Calibri;}}\f0 ");
+                foreach (char c in (Body ?? "").Replace("\r\n", "\n"))
+                {
+                    if (c == '\\' || c == '{' || c == '}')
+                        rtf.Append('\\').Append(c);
+                    else if (c == '\n')
+                        rtf.Append(@"\par ");
+                    else if (c > 127)
+                        rtf.Append(@"\u").Append((short)c).Append('?');
+                    else
+                        rtf.Append(c);
+                }
+                return rtf.Append('}').ToString();
+            }
+        }
 
         public string SenderName { get; set; }
 

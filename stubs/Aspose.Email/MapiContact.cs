@@ -75,6 +75,7 @@ namespace Aspose.Email.Mapi
         public MapiContactElectronicAddress Email2 { get; set; } = new MapiContactElectronicAddress();
         public MapiContactElectronicAddress Email3 { get; set; } = new MapiContactElectronicAddress();
         public MapiContactElectronicAddress BusinessFax { get; set; } = new MapiContactElectronicAddress();
+        public MapiContactElectronicAddress HomeFax { get; set; } = new MapiContactElectronicAddress();
     }
 
     public class MapiContactTelephonePropertySet

@@ -130,13 +130,19 @@ namespace TeldeRen.Tests
             string nsf = Database("mail.nsf", View("($Inbox)", Mails(22)), View("($All)", Mails(3)), View("($Calendar)", appointment), View("Projects", Mails(2)));
             string destination = ExportChecked(nsf, "smbox", new[] { "($Inbox)", "($All)", "($Calendar)", "Projects" });
 
-            using (FileStream stream = File.OpenRead(Directory.GetFiles(destination + "/mail", "*.mbox").Single()))
+            Assert.Equal(Enumerable.Range(1, 20).Concat(Enumerable.Range(1, 2)).Select(i => "Mail " + i), MboxSubjects(Directory.GetFiles(destination + "/mail", "*.mbox").Single()));
+        }
+
+        /// <summary>The subjects of the messages in an mbox file, in order.</summary>
+        private static List<string> MboxSubjects(string mbox)
+        {
+            using (FileStream stream = File.OpenRead(mbox))
             {
                 MimeParser parser = new MimeParser(stream, MimeFormat.Mbox);
                 List<string> subjects = new List<string>();
                 while (!parser.IsEndOfStream)
                     subjects.Add(parser.ParseMessage().Subject);
-                Assert.Equal(Enumerable.Range(1, 20).Concat(Enumerable.Range(1, 2)).Select(i => "Mail " + i), subjects);
+                return subjects;
             }
         }
 
@@ -155,14 +161,7 @@ namespace TeldeRen.Tests
             string destination = ExportChecked(Database("mail.nsf", View("($Inbox)", Mails(5))), "dmbox", new[] { "($Inbox)" });
             ExportChecked(Database("mail.nsf", View("($Inbox)", Mails(2))), "dmbox", new[] { "($Inbox)" }, destination: destination);
 
-            using (FileStream stream = File.OpenRead(destination + "/mail/Inbox.mbox"))
-            {
-                MimeParser parser = new MimeParser(stream, MimeFormat.Mbox);
-                List<string> subjects = new List<string>();
-                while (!parser.IsEndOfStream)
-                    subjects.Add(parser.ParseMessage().Subject);
-                Assert.Equal(new[] { "Mail 1", "Mail 2" }, subjects);
-            }
+            Assert.Equal(new[] { "Mail 1", "Mail 2" }, MboxSubjects(destination + "/mail/Inbox.mbox"));
         }
 
         [Fact]

@@ -444,40 +444,40 @@ namespace TeldeRen
                         // A backslash in a view name marks nesting. Example: "Projects\2020"
                         // becomes the leaf "2020 (n)" under a "Projects" node, and that node is
                         // created here if no existing node matches.
-                        string[] pathArry = tln.Name.Split(new char[] { '\\' });
+                        string[] pathArray = tln.Name.Split(new char[] { '\\' });
                         // Check exist or not
-                        if (pathArry.Length > 1)
+                        if (pathArray.Length > 1)
                         {
-                            var node = Find(tn.Nodes, pathArry[0]);
+                            var node = Find(tn.Nodes, pathArray[0]);
                             if (node == null)
                             {
 
                                 node = new TreeNode();
-                                node.Text = pathArry[0];
+                                node.Text = pathArray[0];
                                 node.ImageIndex = 2;
                                 node.SelectedImageIndex = 1;
-                                name = pathArry[0];
+                                name = pathArray[0];
                                 // Intermediate nodes get a title but an empty Name, so the PST
                                 // export does no view lookup for them.
                                 node.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
                                 tn.Nodes.Add(node);
                             }
                         }
-                        if (pathArry.Length > 1)
+                        if (pathArray.Length > 1)
                         {
                             TreeNode sn = tn;
                             TreeNode stn = new TreeNode();
-                            for (int count1 = 0; count1 < pathArry.Length - 1; count1++)
+                            for (int count1 = 0; count1 < pathArray.Length - 1; count1++)
                             {
                                 // The lookup walks one level per path segment, so a subfolder only
                                 // nests under parent nodes that were added earlier. A segment with
                                 // no match leaves sn at the deepest node found, and the leaf
                                 // attaches there.
-                                stn = Find(sn.Nodes, pathArry[count1]);
+                                stn = Find(sn.Nodes, pathArray[count1]);
                                 if (stn != null) sn = stn;
                             }
-                            tln.Text = pathArry[pathArry.Length - 1] + tvcount;
-                            name = pathArry[pathArry.Length - 1].Replace("/", "-");
+                            tln.Text = pathArray[pathArray.Length - 1] + tvcount;
+                            name = pathArray[pathArray.Length - 1].Replace("/", "-");
                             tln.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
                             sn.Nodes.Add(tln);
                         }
@@ -972,7 +972,7 @@ namespace TeldeRen
 
         #endregion
 
-        //Broese to select path to save the resulted files
+        //Browse to select path to save the resulted files
         private void browseDestination_Click(object sender, EventArgs e)
         {
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
@@ -981,7 +981,7 @@ namespace TeldeRen
             }
         }
 
-        //datagrid cell click event to add nsf filres
+        //datagrid cell click event to add nsf files
         private void mailList_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Column 6 is the Preview button column.

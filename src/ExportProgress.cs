@@ -39,7 +39,7 @@ namespace TeldeRen
         string DestinationPath;             // Destination path
         string Format;                      // Save As option
         string OstFilePath;                 // For .ost
-        string NammingConvention;           // Save.PST option
+        string NamingConvention;            // Save.PST option
         string Option;                      // For structure option
         bool SplitPST;                      // For splitting PST on selected size
         /// <summary>
@@ -54,7 +54,7 @@ namespace TeldeRen
         /// When true, a folder named exactly "All" is skipped in every folder export.
         /// </summary>
         bool ExcludeAll = true;
-        NotesSession Session;               // To Store Sesion
+        NotesSession Session;               // To Store Session
         NSFUtility NSF;                     // To convert NSF documents
         long FileSize;                      // To get NSF File Size
         bool check = false;                 //Check if node has items
@@ -69,7 +69,7 @@ namespace TeldeRen
         NotesDatabase NSFDatabase = null;   // For getting Mail Db
         #endregion
 
-        #region Construxtor
+        #region Constructor
         /// <summary>
         /// The tree must have at least one root node whose Tag is an NSFInfo naming an existing
         /// file, because its length is read at construction. TreeViewMail and PstTree both refer to
@@ -81,7 +81,7 @@ namespace TeldeRen
             FormClosed += Program.ReleaseOwnedForms;
             Session = session;
             PstTree = tree;
-            NammingConvention = nameconvention;
+            NamingConvention = nameconvention;
             DestinationPath = path;
             Option = option;
             Format = format;
@@ -137,13 +137,13 @@ namespace TeldeRen
                           + "-Selected Folders"
                           + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".pst";
 
-                        //Creat .pst File
+                        //Create .pst File
                         using (PersonalStorage p = PersonalStorage.Create(pst_path, FileFormatVersion.Unicode))
                         {
                             //Display name for .pst 
                             p.Store.ChangeDisplayName(System.IO.Path.GetFileNameWithoutExtension(Node.Text));
 
-                            //check if it's addressbook then call seprate function to export addressbook
+                            //check if it's addressbook then call separate function to export addressbook
                             if (Node.Text.Contains("names"))
                             {
                                 FolderInfo f = null;
@@ -193,7 +193,7 @@ namespace TeldeRen
                                 {
                                     try
                                     {
-                                        //Calculation of size to be splitted
+                                        //Calculation of size to be split
                                         long splitSize = (long)((SplitUnit == "MB") ? SplitSize * (1000000) : SplitSize * (1000000000));
                                         // This is integer division of the source file size by the
                                         // chunk size, worked out before it becomes the progress
@@ -287,7 +287,7 @@ namespace TeldeRen
                 //destination path
 
                 string temp_Destination_path = "";
-                //loop for nodes insode source tree
+                //loop for nodes inside source tree
                 foreach (TreeNode Node in TreeViewMail.Nodes)
                 {
                     temp_Destination_path = DestinationPath + "/" + Path.GetFileNameWithoutExtension(Node.Text);
@@ -772,14 +772,14 @@ namespace TeldeRen
         private void ExportContactsVCF(TreeNode Node, string path)
         {
             
-            int i = 0;                          //loop varible
+            int i = 0;                          //loop variable
             NotesView folderInfo;               //To create folder
             NSFInfo NsfInfo = (NSFInfo)Node.Tag; //To store contact related information
             // Title wins over the node text when the tag provides one. The same rule names the
             // output directory.
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title;    //Folder name
 
-            //If Node is normal not presonalized; intermediate nodes have an empty Name and no view
+            //If Node is normal not personalized; intermediate nodes have an empty Name and no view
             if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Name != "")
             {
                 // Grouping nodes named "Folders" or "To do's" have no view of their own; their
@@ -899,12 +899,12 @@ namespace TeldeRen
         private void ExportContactsPST(TreeNode Node, FolderInfo ContactsFolder)
         {
             
-            int i = 0;                          //loop varible
+            int i = 0;                          //loop variable
             NotesView folderInfo;               //To create folder
             NSFInfo NsfInfo = (NSFInfo)Node.Tag; //To store contact related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title; //Folder name
 
-            //If Node is normal not presonalized; intermediate nodes have an empty Name and no view
+            //If Node is normal not personalized; intermediate nodes have an empty Name and no view
             if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Name != "")
             {
                 if (Node.Tag != null && Node.Checked)
@@ -1008,12 +1008,12 @@ namespace TeldeRen
         private void ExportContactsCSV(TreeNode Node, string path)
         {
             
-            int i = 0;                          //loop varible
+            int i = 0;                          //loop variable
             NotesView folderInfo;               //To create folder
             NSFInfo NsfInfo = (NSFInfo)Node.Tag; //To store contact related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title; //Folder name
 
-            //If Node is normal not presonalized; intermediate nodes have an empty Name and no view
+            //If Node is normal not personalized; intermediate nodes have an empty Name and no view
             if (!folderName.Equals("Folders") && !folderName.Equals("To do's") && Node.Name != "")
             {
                 if (Node.Tag != null && Node.Checked)
@@ -1182,12 +1182,12 @@ namespace TeldeRen
             // Calendar items always go into a "Calendar" subdirectory, which is created before the
             // node is inspected.
             path = path + "/" + "Calendar" + "/";
-            int i = 0;                          //loop varible
+            int i = 0;                          //loop variable
             System.IO.Directory.CreateDirectory(path);
             NSFInfo NsfInfo = (NSFInfo)Node.Tag; //To store mail related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title; //Folder name
 
-            //If Node is normal not presonalized
+            //If Node is normal not personalized
             if (!folderName.Equals("Folders") && !folderName.Equals("To do's")) 
             {
                 if (Node.Tag != null && Node.Checked)
@@ -1283,7 +1283,7 @@ namespace TeldeRen
         /// <param name="parentFolder">parent Folder</param>
         private void ExportAllPST(PersonalStorage pst, TreeNode Node, FolderInfo parentFolder)
         {
-            int i = 0;              //Loop varible
+            int i = 0;              //Loop variable
             FolderInfo Folder = new FolderInfo();   //To create folder
             NSFInfo NsfInfo = (NSFInfo)Node.Tag;    //To store mail related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title;    //Folder name
@@ -1524,7 +1524,7 @@ namespace TeldeRen
         /// <param name="mbox">MboxrdStorageWriter instance</param>
         private void ExportAllMBOX(TreeNode Node, MboxrdStorageWriter mbox)
         {
-            int i = 0;             //Loop varible
+            int i = 0;             //Loop variable
             NSFInfo NsfInfo = (NSFInfo)Node.Tag;    //To store mail related information
             string folderName = (NsfInfo.Title); //Folder name
             string folderId = Node.Name;        //For ID of Mail DB
@@ -1667,7 +1667,7 @@ namespace TeldeRen
         /// <param name="path">Destination path</param>
         private void ExportFolderMBOX(TreeNode Node, string path)
         {
-            int i = 0;              //Loop varible
+            int i = 0;              //Loop variable
             NSFInfo NsfInfo = (NSFInfo)Node.Tag;    //To store mail related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title;    //Folder name
             if (Node.Checked == true && !(ExcludeAll == true && folderName == "All"))
@@ -1676,15 +1676,15 @@ namespace TeldeRen
                 // directory instead of into an mbox.
                 if (folderName.Contains("Calendar"))
                 {
-                    //Export Calender in .ics
+                    //Export Calendar in .ics
                     ExportCalendar(Node, path);
                 }
                 else
                 {
                     if (NsfInfo.Title != null)
                     {
-                        Domino.NotesDatabase NASFDatabase = Session.GetDatabase("", NsfInfo.File, false);
-                        NotesView folderInfo = NASFDatabase.GetView(Node.Name);
+                        Domino.NotesDatabase NSFDatabase = Session.GetDatabase("", NsfInfo.File, false);
+                        NotesView folderInfo = NSFDatabase.GetView(Node.Name);
                         // Folders whose view cannot be found are skipped, but their children are
                         // still visited below.
                         if (folderInfo != null)
@@ -1819,7 +1819,7 @@ namespace TeldeRen
         /// <param name="path">Destination path</param>
         private void ExportFolder(TreeNode Node, string path)
         {
-            int i = 0;              //Loop varible
+            int i = 0;              //Loop variable
             NSFInfo NsfInfo = (NSFInfo)Node.Tag;    //To store mail related information
             string folderName = (NsfInfo.Title == null) ? Node.Text : NsfInfo.Title;    //Folder name
             if (Node.Checked == true && !(ExcludeAll == true && folderName == "All"))

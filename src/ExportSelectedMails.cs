@@ -17,7 +17,7 @@ namespace TeldeRen
 		private List<MapiMessage> SelectedMessages;
 		private string DestinationPath;
 		private string Format;
-		private string NammingConvention;
+		private string NamingConvention;
 		private string OstFilePath;
 		private string FolderName;
 		private Thread ExportingThread;
@@ -71,11 +71,11 @@ namespace TeldeRen
 		/// Export starts on its own thread once the form is shown, so its window handle exists for
 		/// Invoke.
 		/// </summary>
-		public ExportSelectedMails(List<MapiMessage> messages, string namming, string path, string ostpath, string foldername, string format)
+		public ExportSelectedMails(List<MapiMessage> messages, string naming, string path, string ostpath, string foldername, string format)
 		{
 			InitializeComponent();
 			SelectedMessages = messages;
-			NammingConvention = namming;
+			NamingConvention = naming;
 			DestinationPath = path;
 			Format = format;
 			OstFilePath = ostpath;
@@ -164,7 +164,7 @@ namespace TeldeRen
 						From = From.Replace(fromChar, '-');
 					}
 				}
-				switch (NammingConvention)
+				switch (NamingConvention)
 				{
 				case "Subject":
 					SaveAs(message, DestinationPath + "/" + Subject, Format);
@@ -294,8 +294,8 @@ namespace TeldeRen
 				// This matches a trailing "(n)" on the base name. When found, numbering continues
 				// from n, and the existing space is kept. "Report (3).eml" becomes "Report
 				// (4).eml", while "Report.eml" becomes "Report (1).eml".
-				Regex ceckFileNumber = new Regex("\\(([0-9]+)\\)$");
-				Match found = ceckFileNumber.Match(fileName);
+				Regex checkFileNumber = new Regex("\\(([0-9]+)\\)$");
+				Match found = checkFileNumber.Match(fileName);
 				string spaceCharacter = " ";
 				if (found.Success)
 				{

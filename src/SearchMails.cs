@@ -12,7 +12,7 @@ namespace TeldeRen
 {
     public partial class SearchMails : Form
     {
-        #region Globel Declaration
+        #region Global Declaration
         private Domino.NotesDatabase NSFDatabase;
         private Domino.NotesSession Session;
         private NSFUtility NSF;

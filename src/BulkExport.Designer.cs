@@ -539,8 +539,8 @@ namespace TeldeRen
             this.Name = "BulkExport";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "AlnoRel for NSF to PST";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.TestBulkExport_FormClosing);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.TestBulkExport_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BulkExport_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.BulkExport_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.exportLoadImage)).EndInit();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();

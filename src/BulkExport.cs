@@ -1052,7 +1052,7 @@ namespace TeldeRen
             }
         }
 
-        private void TestBulkExport_FormClosing(object sender, FormClosingEventArgs e)
+        private void BulkExport_FormClosing(object sender, FormClosingEventArgs e)
         {
             DialogResult dr = MessageBox.Show("Are You Sure! You Want Close This Application.", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
             // Both No and Cancel keep the form open.
@@ -1062,7 +1062,7 @@ namespace TeldeRen
             }
         }
 
-        private void TestBulkExport_FormClosed(object sender, FormClosedEventArgs e)
+        private void BulkExport_FormClosed(object sender, FormClosedEventArgs e)
         {
             try
             {

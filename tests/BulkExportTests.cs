@@ -191,7 +191,7 @@ namespace TeldeRen.Tests
             {
                 FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
 
-                List<string> texts = Answering(() => Call(form, "TestBulkExport_FormClosing", form, closing));
+                List<string> texts = Answering(() => Call(form, "BulkExport_FormClosing", form, closing));
 
                 Assert.Equal(new[] { "Are You Sure! You Want Close This Application." }, texts);
                 Assert.True(closing.Cancel);

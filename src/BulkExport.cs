@@ -34,7 +34,7 @@ namespace TeldeRen
         /// <summary>
         /// These characters become "-" when a subject or contact name is turned into a file name.
         /// </summary>
-        char[] ic = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
+        char[] InvalidChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
 
         private Domino.NotesSession Session = null;
         private NSFUtility NSF;
@@ -786,14 +786,14 @@ namespace TeldeRen
                                 string Subject = Msg.Subject;
 
                                 // An empty subject gets a fixed name; otherwise each character in
-                                // ic becomes "-". Example: "Re: Q1/Q2?" becomes "Re- Q1-Q2-".
+                                // InvalidChars becomes "-". Example: "Re: Q1/Q2?" becomes "Re- Q1-Q2-".
                                 if (Subject == "" || Subject == null)
                                 {
                                     Subject = "(no subject)";
                                 }
                                 else
                                 {
-                                    foreach (char c in ic)
+                                    foreach (char c in InvalidChars)
                                     {
                                         Subject = Subject.Replace(c, '-');
                                     }
@@ -813,7 +813,7 @@ namespace TeldeRen
                                 {
                                     MapiContact contact = (MapiContact)Msg.ToMapiMessageItem();
                                     string ContactName = contact.NameInfo.DisplayName ?? string.Empty;
-                                    foreach (char c in ic)
+                                    foreach (char c in InvalidChars)
                                     {
                                         ContactName = ContactName.Replace(c, '-');
                                     }
@@ -903,7 +903,7 @@ namespace TeldeRen
             }
             else
             {
-                foreach (char c in ic)
+                foreach (char c in InvalidChars)
                 {
                     Subject = Subject.Replace(c, '-');
                 }

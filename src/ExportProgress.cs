@@ -29,8 +29,8 @@ namespace TeldeRen
         /// These are characters that cannot appear in Windows file names, plus a few more. Subjects
         /// and display names have them replaced with '-' before being used as file names.
         /// </summary>
-        char[] ic = new char[] { '\\', '/', ':', '*', '?', '\"', '<', '>', '|', '[', ']', '^', '`', '~' }; //To remove character from file name
-        char[] c = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' }; //To remove character from file name
+        char[] InvalidChars = new char[] { '\\', '/', ':', '*', '?', '\"', '<', '>', '|', '[', ']', '^', '`', '~' }; //To remove character from file name
+        char[] EntryCountChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' }; //To remove the entry count from node text
 
         private Thread ExportingThread;		// For Exporting
         string folderName;                  // To Store NSF folder name
@@ -701,16 +701,16 @@ namespace TeldeRen
         }
 
         /// <summary>
-        /// Characters listed in ic become '-'. For example, "A/B: C" becomes "A-B- C". Null or
+        /// Characters listed in InvalidChars become '-'. For example, "A/B: C" becomes "A-B- C". Null or
         /// empty names are returned unchanged.
         /// </summary>
         private string ToFileName(string name)
         {
             if (string.IsNullOrEmpty(name))
                 return name;
-            foreach (char chars in ic)
+            foreach (char c in InvalidChars)
             {
-                name = name.Replace(chars, '-');
+                name = name.Replace(c, '-');
             }
             return name;
         }
@@ -1224,15 +1224,15 @@ namespace TeldeRen
                                 SubjectLine = MailMsg.Subject;
 
                                 // Subjects are used as file names. An empty subject becomes "(no
-                                // subject)", and characters in ic become '-'.
+                                // subject)", and characters in InvalidChars become '-'.
                                 if (SubjectLine == "" || SubjectLine == null)
                                 {
                                     SubjectLine = "(no subject)";
                                 }
                                 else
-                                    foreach (char chars in ic)
+                                    foreach (char c in InvalidChars)
                                     {
-                                        SubjectLine = SubjectLine.Replace(chars, '-');
+                                        SubjectLine = SubjectLine.Replace(c, '-');
                                     }
                                 //Save in .ics format
                                 MailMsg.Save(AppendFileNumberIfExists(path + "/" + SubjectLine + ".ics", ".ics"), AppointmentSaveFormat.Ics);
@@ -1915,9 +1915,9 @@ namespace TeldeRen
                                         SubjectLine = "(no subject)";
                                     }
                                     else
-                                        foreach (char chars in ic)
+                                        foreach (char c in InvalidChars)
                                         {
-                                            SubjectLine = SubjectLine.Replace(chars, '-');
+                                            SubjectLine = SubjectLine.Replace(c, '-');
                                         }
 
                                     //Exporting progress label
@@ -2092,9 +2092,9 @@ namespace TeldeRen
                 subline = "(no subject)";
             }
             else
-                foreach (char chars in ic)
+                foreach (char c in InvalidChars)
                 {
-                    subline = subline.Replace(chars, '-');
+                    subline = subline.Replace(c, '-');
                 }
             //Save in format
             calendar.Save(AppendFileNumberIfExists(path + "/" + subline + format, format), AppointmentSaveFormat.Ics);

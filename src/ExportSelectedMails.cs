@@ -26,7 +26,7 @@ namespace TeldeRen
 		/// Characters replaced with '-' in subject and sender before they go into a file name. The
 		/// list covers those Windows forbids in names plus a few more.
 		/// </summary>
-		private char[] ic = new char[14]
+		private char[] InvalidChars = new char[14]
 		{
 			'\\',
 			'/',
@@ -43,7 +43,7 @@ namespace TeldeRen
 			'`',
 			'~'
 		};
-		private char[] c = new char[13]
+		private char[] EntryCountChars = new char[13]
 		{
 			'0',
 			'1',
@@ -149,8 +149,7 @@ namespace TeldeRen
 				}
 				else
 				{
-					char[] ic = this.ic;
-					foreach (char oldChar in ic)
+					foreach (char oldChar in InvalidChars)
 					{
 						Subject = Subject.Replace(oldChar, '-');
 					}
@@ -159,7 +158,7 @@ namespace TeldeRen
 				// A null or empty sender address stays as it is, so a From pattern gives "[]".
 				if (!string.IsNullOrEmpty(From))
 				{
-					foreach (char fromChar in this.ic)
+					foreach (char fromChar in InvalidChars)
 					{
 						From = From.Replace(fromChar, '-');
 					}

@@ -25,7 +25,7 @@ namespace TeldeRen
         /// Characters trimmed from the end of node text, e.g. "Inbox (25)" becomes "Inbox". A name
         /// that itself ends in a digit loses it too, e.g. "Box2" becomes "Box".
         /// </summary>
-        private char[] c = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
+        private char[] EntryCountChars = { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
         Thread searchThread;
         private IContainer components;
         private SplitContainer splitContainer1;
@@ -542,9 +542,9 @@ namespace TeldeRen
             this.Selected = true;
             // Each folder name is stored once, with its trailing count removed. The node at the
             // top of the view is not recorded. Checking and unchecking both set Selected.
-            if (e.Node != treeViewSearch.TopNode && !CheckedNodeList.Contains(e.Node.Text.TrimEnd(c)))
+            if (e.Node != treeViewSearch.TopNode && !CheckedNodeList.Contains(e.Node.Text.TrimEnd(EntryCountChars)))
             {
-                CheckedNodeList.Add(e.Node.Text.TrimEnd(c));
+                CheckedNodeList.Add(e.Node.Text.TrimEnd(EntryCountChars));
             }
             foreach (TreeNode tn in e.Node.Nodes)
             {

@@ -43,7 +43,7 @@ namespace TeldeRen
 
         #endregion
 
-        public string OstFilePath { get; set; }
+        public string NSFFilePath { get; set; }
 
         public int Count { get; set; }
 

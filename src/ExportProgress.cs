@@ -38,7 +38,7 @@ namespace TeldeRen
         FolderInfo Folder;                  // For .pst
         string DestinationPath;             // Destination path
         string Format;                      // Save As option
-        string OstFilePath;                 // For .ost
+        string NSFFilePath;                 // For .nsf
         string NamingConvention;            // Save.PST option
         string Option;                      // For structure option
         bool SplitPST;                      // For splitting PST on selected size

@@ -18,7 +18,7 @@ namespace TeldeRen
 		private string DestinationPath;
 		private string Format;
 		private string NamingConvention;
-		private string OstFilePath;
+		private string NSFFilePath;
 		private string FolderName;
 		private Thread ExportingThread;
 		private int FailedCount;
@@ -71,14 +71,14 @@ namespace TeldeRen
 		/// Export starts on its own thread once the form is shown, so its window handle exists for
 		/// Invoke.
 		/// </summary>
-		public ExportSelectedMails(List<MapiMessage> messages, string naming, string path, string ostpath, string foldername, string format)
+		public ExportSelectedMails(List<MapiMessage> messages, string naming, string path, string nsfpath, string foldername, string format)
 		{
 			InitializeComponent();
 			SelectedMessages = messages;
 			NamingConvention = naming;
 			DestinationPath = path;
 			Format = format;
-			OstFilePath = ostpath;
+			NSFFilePath = nsfpath;
 			FolderName = foldername;
 			ExportingThread = new Thread(Export);
 			base.Shown += delegate { ExportingThread.Start(); };
@@ -214,9 +214,9 @@ namespace TeldeRen
 			}));
 			// The archive name is the source file's base name plus the current time with ':' and
 			// '/' removed. "Inbox" at 14:30:05 under an HH:mm:ss pattern gives "Inbox143005.pst".
-			using (PersonalStorage personalStorage = PersonalStorage.Create(DestinationPath + "/" + Path.GetFileNameWithoutExtension(OstFilePath) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".pst", FileFormatVersion.Unicode))
+			using (PersonalStorage personalStorage = PersonalStorage.Create(DestinationPath + "/" + Path.GetFileNameWithoutExtension(NSFFilePath) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".pst", FileFormatVersion.Unicode))
 			{
-				personalStorage.Store.ChangeDisplayName(Path.GetFileNameWithoutExtension(OstFilePath));
+				personalStorage.Store.ChangeDisplayName(Path.GetFileNameWithoutExtension(NSFFilePath));
 				// Every selected message goes into this one subfolder under the root.
 				FolderInfo SelectedMessagesFolder = personalStorage.RootFolder.AddSubFolder(FolderName);
 				foreach (MapiMessage selectedMessage in SelectedMessages)

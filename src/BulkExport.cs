@@ -320,13 +320,13 @@ namespace TeldeRen
             {
                 // The root node and the "Folders" and "To do's" containers carry a null Title. The
                 // export methods use that to treat them as folders with no view behind them.
-                System.Windows.Forms.TreeNode tnf = new System.Windows.Forms.TreeNode(Path.GetFileName(NSFFilePath));
-                tnf.ImageIndex = 3;
-                tnf.SelectedImageIndex = 3;
-                tnf.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
-                tnf.ToolTipText = tnf.Text;
+                System.Windows.Forms.TreeNode fileNode = new System.Windows.Forms.TreeNode(Path.GetFileName(NSFFilePath));
+                fileNode.ImageIndex = 3;
+                fileNode.SelectedImageIndex = 3;
+                fileNode.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
+                fileNode.ToolTipText = fileNode.Text;
 
-                treeViewMail.Nodes.Add(tnf);
+                treeViewMail.Nodes.Add(fileNode);
                 if (NSFDatabase != null)
                 {
                     foreach (var obj in (object[])NSFDatabase.Views)
@@ -360,95 +360,95 @@ namespace TeldeRen
                     }
                     foreach (NotesView view in Calendar)
                     {
-                        System.Windows.Forms.TreeNode tln = new System.Windows.Forms.TreeNode();
+                        System.Windows.Forms.TreeNode viewNode = new System.Windows.Forms.TreeNode();
                         // In demo mode each view adds at most 20 to the total, which matches the
                         // 20-item cap in the export loops so progress can reach 100. Example:
                         // views of 5 and 50 entries give 5 + 20 = 25 in demo mode and 55 in full
                         // mode.
                         count += Demo && view.EntryCount > 20 ? 20 : view.EntryCount;
-                        tln.ImageIndex = 2;
-                        tln.SelectedImageIndex = 1;
+                        viewNode.ImageIndex = 2;
+                        viewNode.SelectedImageIndex = 1;
                         // Brackets and "$" are dropped and "/" becomes "-", because titles become
                         // folder and directory names where "/" would split the path. Example:
                         // "($Inbox)" becomes "Inbox".
                         name = view.Name.Replace("(", "").Replace(")", "").Replace("$", "").Replace("/", "-");
-                        tln.Text = name + " (" + view.EntryCount.ToString() + ")";
-                        tln.Name = view.Name;
-                        tln.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
+                        viewNode.Text = name + " (" + view.EntryCount.ToString() + ")";
+                        viewNode.Name = view.Name;
+                        viewNode.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
                         // The first match wins, so in an address book file every view is marked
                         // Contacts whatever its own name.
                         if (Path.GetFileNameWithoutExtension(NSFFilePath).Contains("names") || view.Name.Contains("Contacts"))
                         {
-                            tln.ToolTipText = "Contacts";
+                            viewNode.ToolTipText = "Contacts";
                         }
                         else if (view.Name.Contains("Calendar"))
                         {
-                            tln.ToolTipText = "Calendar";
+                            viewNode.ToolTipText = "Calendar";
                         }
                         else if (view.Name.Contains("To do's") || view.Name.Contains("Alarms"))
                         {
-                            tln.ToolTipText = "Task";
+                            viewNode.ToolTipText = "Task";
                         }
                         else if (Path.GetFileNameWithoutExtension(NSFFilePath) == "notebook")
                         {
-                            tln.ToolTipText = "Note";
+                            viewNode.ToolTipText = "Note";
                         }
                         else
                         {
-                            tln.ToolTipText = "Message";
+                            viewNode.ToolTipText = "Message";
                         }
-                        tnf.Nodes.Add(tln);
+                        fileNode.Nodes.Add(viewNode);
                     }
 
 
-                    TreeNode tn = new TreeNode("Folders");
-                    tn.ImageIndex = 2;
-                    tn.SelectedImageIndex = 1;
-                    tn.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
-                    string tvcount = "";
+                    TreeNode foldersNode = new TreeNode("Folders");
+                    foldersNode.ImageIndex = 2;
+                    foldersNode.SelectedImageIndex = 1;
+                    foldersNode.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
+                    string countText = "";
                     // Order matters below, because the nesting lookup only finds parent nodes that
                     // were added before their subfolders.
                     Views.Sort(new NotesViewComparer());
                     foreach (NotesView view in Views)
                     {
-                        System.Windows.Forms.TreeNode tln = new System.Windows.Forms.TreeNode();
+                        System.Windows.Forms.TreeNode viewNode = new System.Windows.Forms.TreeNode();
                         count += Demo && view.EntryCount > 20 ? 20 : view.EntryCount;
-                        tvcount = " (" + view.EntryCount.ToString() + ")";
-                        tln.ImageIndex = 2;
-                        tln.SelectedImageIndex = 1;
+                        countText = " (" + view.EntryCount.ToString() + ")";
+                        viewNode.ImageIndex = 2;
+                        viewNode.SelectedImageIndex = 1;
                         name = view.Name.Replace("(", "").Replace(")", "").Replace("$", "").Replace("/", "-");
-                        tln.Text = name + " (" + view.EntryCount.ToString() + ")";
-                        tln.Name = view.Name;
-                        tln.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
+                        viewNode.Text = name + " (" + view.EntryCount.ToString() + ")";
+                        viewNode.Name = view.Name;
+                        viewNode.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
                         if (Path.GetFileNameWithoutExtension(NSFFilePath).Contains("names") || view.Name.Contains("Contacts"))
                         {
-                            tln.ToolTipText = "Contacts";
+                            viewNode.ToolTipText = "Contacts";
                         }
                         else if (view.IsCalendar)
                         {
-                            tln.ToolTipText = "Calendar";
+                            viewNode.ToolTipText = "Calendar";
                         }
                         else if (Path.GetFileNameWithoutExtension(NSFFilePath) == "notebook")
                         {
-                            tln.ToolTipText = "Note";
+                            viewNode.ToolTipText = "Note";
                         }
                         else if (view.Name.Contains("To do's"))
                         {
-                            tln.ToolTipText = "Task";
+                            viewNode.ToolTipText = "Task";
                         }
                         else
                         {
-                            tln.ToolTipText = "Message";
+                            viewNode.ToolTipText = "Message";
                         }
 
                         // A backslash in a view name marks nesting. Example: "Projects\2020"
                         // becomes the leaf "2020 (n)" under a "Projects" node, and that node is
                         // created here if no existing node matches.
-                        string[] pathArray = tln.Name.Split(new char[] { '\\' });
+                        string[] pathArray = viewNode.Name.Split(new char[] { '\\' });
                         // Check exist or not
                         if (pathArray.Length > 1)
                         {
-                            var node = Find(tn.Nodes, pathArray[0]);
+                            var node = Find(foldersNode.Nodes, pathArray[0]);
                             if (node == null)
                             {
 
@@ -460,58 +460,58 @@ namespace TeldeRen
                                 // Intermediate nodes get a title but an empty Name, so the PST
                                 // export does no view lookup for them.
                                 node.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
-                                tn.Nodes.Add(node);
+                                foldersNode.Nodes.Add(node);
                             }
                         }
                         if (pathArray.Length > 1)
                         {
-                            TreeNode sn = tn;
-                            TreeNode stn = new TreeNode();
-                            for (int count1 = 0; count1 < pathArray.Length - 1; count1++)
+                            TreeNode parentNode = foldersNode;
+                            TreeNode childNode = new TreeNode();
+                            for (int level = 0; level < pathArray.Length - 1; level++)
                             {
                                 // The lookup walks one level per path segment, so a subfolder only
                                 // nests under parent nodes that were added earlier. A segment with
-                                // no match leaves sn at the deepest node found, and the leaf
+                                // no match leaves parentNode at the deepest node found, and the leaf
                                 // attaches there.
-                                stn = Find(sn.Nodes, pathArray[count1]);
-                                if (stn != null) sn = stn;
+                                childNode = Find(parentNode.Nodes, pathArray[level]);
+                                if (childNode != null) parentNode = childNode;
                             }
-                            tln.Text = pathArray[pathArray.Length - 1] + tvcount;
+                            viewNode.Text = pathArray[pathArray.Length - 1] + countText;
                             name = pathArray[pathArray.Length - 1].Replace("/", "-");
-                            tln.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
-                            sn.Nodes.Add(tln);
+                            viewNode.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
+                            parentNode.Nodes.Add(viewNode);
                         }
-                        else tn.Nodes.Add(tln);
+                        else foldersNode.Nodes.Add(viewNode);
                     }
 
-                    TreeNode tn1 = new TreeNode("To do's");
-                    tn1.ImageIndex = 2;
-                    tn1.SelectedImageIndex = 1;
+                    TreeNode todoNode = new TreeNode("To do's");
+                    todoNode.ImageIndex = 2;
+                    todoNode.SelectedImageIndex = 1;
                     name = "To do's";
-                    tn1.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
+                    todoNode.Tag = new NSFInfo() { File = NSFFilePath, Title = null };
                     foreach (NotesView view in SystemViews)
                     {
                         if (view.Name.Contains("To do's"))
                         {
                             count += Demo && view.EntryCount > 20 ? 20 : view.EntryCount;
-                            System.Windows.Forms.TreeNode tln1 = new System.Windows.Forms.TreeNode();
-                            tln1.ImageIndex = 2;
-                            tln1.SelectedImageIndex = 1;
+                            System.Windows.Forms.TreeNode todoViewNode = new System.Windows.Forms.TreeNode();
+                            todoViewNode.ImageIndex = 2;
+                            todoViewNode.SelectedImageIndex = 1;
                             // This takes the segment after the first backslash, so a "To do's"
                             // system view name must contain one or the indexing throws.
                             name = view.Name.Replace("(", "").Replace(")", "").Replace("$", "").Replace("/", "-").Split(new char[] { '\\' })[1];
-                            tln1.Text = name + " (" + view.EntryCount.ToString() + ")";
-                            tln1.Name = view.Name;
-                            tln1.ToolTipText = "Task";
-                            tln1.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
-                            tn1.Nodes.Add(tln1);
+                            todoViewNode.Text = name + " (" + view.EntryCount.ToString() + ")";
+                            todoViewNode.Name = view.Name;
+                            todoViewNode.ToolTipText = "Task";
+                            todoViewNode.Tag = new NSFInfo() { File = NSFFilePath, Title = name };
+                            todoNode.Nodes.Add(todoViewNode);
                         }
 
 
                     }
 
-                    tnf.Nodes.Add(tn);
-                    tnf.Nodes.Add(tn1);
+                    fileNode.Nodes.Add(foldersNode);
+                    fileNode.Nodes.Add(todoNode);
 
 
 

@@ -164,11 +164,11 @@ namespace TeldeRen
                                     f = p.GetPredefinedFolder(StandardIpmFolder.Contacts);
                                 }
                                 //loop for folder inside the AddressBook
-                                foreach (TreeNode Node1 in Node.Nodes)
+                                foreach (TreeNode childNode in Node.Nodes)
                                 {
                                     //ExportContactsPST to export contacts of every
                                     //nodes in TreeView to .pst
-                                    ExportContactsPST(Node1, f);
+                                    ExportContactsPST(childNode, f);
 
                                 }
                             }
@@ -181,10 +181,10 @@ namespace TeldeRen
                                 size = new FileInfo(((NSFInfo)(Node.Tag)).File).Length;
 
                                 //loop for Nodes inside the source treeview
-                                foreach (TreeNode Node1 in Node.Nodes)
+                                foreach (TreeNode childNode in Node.Nodes)
                                 {
                                     //ExportAll function for exporting NSF mail db in .pst
-                                    ExportAllPST(p, Node1, p.RootFolder);
+                                    ExportAllPST(p, childNode, p.RootFolder);
                                 }
 
                                 // Splitting runs after every folder of this source has been
@@ -264,17 +264,17 @@ namespace TeldeRen
                     //destination path
                     string temp_Destination_path = "";
                     //loop for nodes inside Node
-                    foreach (TreeNode Node1 in Node.Nodes)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
                         //if Node contains calendar
-                        if (Node1.Text.Contains("Calendar"))
+                        if (childNode.Text.Contains("Calendar"))
                         {
                             //destination path
                             temp_Destination_path = DestinationPath + "/" + Path.GetFileNameWithoutExtension(Node.Text);
                             //Create directory
                             System.IO.Directory.CreateDirectory(temp_Destination_path);
                             //Call function for exporting calendar in NSF node to ICS
-                            ExportCalendar(Node1, temp_Destination_path);
+                            ExportCalendar(childNode, temp_Destination_path);
                         }
                     }
                 }
@@ -298,22 +298,22 @@ namespace TeldeRen
                     if (Node.Text.Contains("names"))
                     {
                         //loop for nodes inside Node
-                        foreach (TreeNode Node1 in Node.Nodes)
+                        foreach (TreeNode childNode in Node.Nodes)
                         {
                             //Export in .vcf
-                            ExportContactsVCF(Node1, temp_Destination_path);
+                            ExportContactsVCF(childNode, temp_Destination_path);
                         }
                         // Address books export only their contacts, so the per-folder loop below
                         // is skipped for them.
                         continue;
                     }
                     //loop for nodes inside Node
-                    foreach (TreeNode Node1 in Node.Nodes)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
                         //if Node contains contact
-                        if (Node1.ToolTipText.Contains("Contacts"))
+                        if (childNode.ToolTipText.Contains("Contacts"))
                             //Export in .vcf
-                            ExportContactsVCF(Node1, temp_Destination_path);
+                            ExportContactsVCF(childNode, temp_Destination_path);
                     }
                 }
             }
@@ -335,10 +335,10 @@ namespace TeldeRen
                     if (Node.Text.Contains("names"))
                     {
                         //Loop for Nodes inside Node
-                        foreach (TreeNode Node1 in Node.Nodes)
+                        foreach (TreeNode childNode in Node.Nodes)
                         {
                             //Call function to Export in .csv format
-                            ExportContactsCSV(Node1, temp_Destination_path);
+                            ExportContactsCSV(childNode, temp_Destination_path);
                         }
                         // Address books export only their contacts, so the per-folder loop below
                         // is skipped for them.
@@ -346,12 +346,12 @@ namespace TeldeRen
                     }
                     //If node is normal
                     //Loop for Nodes inside Node
-                    foreach (TreeNode Node1 in Node.Nodes)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
                         //if Node contains contact
-                        if (Node1.ToolTipText.Contains("Contacts"))
+                        if (childNode.ToolTipText.Contains("Contacts"))
                             //Call function to Export in .csv format
-                            ExportContactsCSV(Node1, temp_Destination_path);
+                            ExportContactsCSV(childNode, temp_Destination_path);
                     }
                 }
             }
@@ -378,10 +378,10 @@ namespace TeldeRen
                         if (Folder.Text.Contains("names"))
                         {
                             //Loop for Nodes inside Node
-                            foreach (TreeNode Node1 in Folder.Nodes)
+                            foreach (TreeNode childNode in Folder.Nodes)
                             {
                                 //Call function to Export in .vcf format
-                                ExportContactsVCF(Node1, temp_Destination_path);
+                                ExportContactsVCF(childNode, temp_Destination_path);
                             }
                         }
                         else
@@ -393,16 +393,16 @@ namespace TeldeRen
                                 using (MboxrdStorageWriter mbox = new MboxrdStorageWriter(f, false))
                                 {
                                     //Loop for Nodes inside Node
-                                    foreach (TreeNode FolderN in Folder.Nodes)
+                                    foreach (TreeNode Node in Folder.Nodes)
                                     {
                                         // Only top-level folders with something checked below them
                                         // are passed to the mbox export.
                                         Selected = false;
-                                        IsNodeSelected(FolderN);
+                                        IsNodeSelected(Node);
                                         if (Selected == true)
                                         {
                                             //Call ExportAll function to Export 
-                                            ExportAllMBOX(FolderN, mbox);
+                                            ExportAllMBOX(Node, mbox);
                                         }
                                     }
 
@@ -1220,8 +1220,8 @@ namespace TeldeRen
                                 {
                                     break;
                                 }
-                                MapiCalendar MailMsg = NSF.ToMapiCalendarItem(getDoc);
-                                SubjectLine = MailMsg.Subject;
+                                MapiCalendar CalendarMailItem = NSF.ToMapiCalendarItem(getDoc);
+                                SubjectLine = CalendarMailItem.Subject;
 
                                 // Subjects are used as file names. An empty subject becomes "(no
                                 // subject)", and characters in InvalidChars become '-'.
@@ -1235,7 +1235,7 @@ namespace TeldeRen
                                         SubjectLine = SubjectLine.Replace(c, '-');
                                     }
                                 //Save in .ics format
-                                MailMsg.Save(AppendFileNumberIfExists(path + "/" + SubjectLine + ".ics", ".ics"), AppointmentSaveFormat.Ics);
+                                CalendarMailItem.Save(AppendFileNumberIfExists(path + "/" + SubjectLine + ".ics", ".ics"), AppointmentSaveFormat.Ics);
                                 // Files with the same subject get " (1)", " (2)" and so on through
                                 // AppendFileNumberIfExists, so none of them replaces another.
                                 i++;

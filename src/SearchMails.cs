@@ -119,9 +119,9 @@ namespace TeldeRen
             }
             // The worker resets Selected as it walks the tree, so the tree is read afresh here.
             this.Selected = false;
-            foreach (TreeNode Nd in treeViewSearch.Nodes)
+            foreach (TreeNode rootNode in treeViewSearch.Nodes)
             {
-                IsNodeSelected(Nd);
+                IsNodeSelected(rootNode);
             }
             this.buttonSearch.Enabled = false;
             //Thread for Search
@@ -163,17 +163,17 @@ namespace TeldeRen
                 searchResultList.Clear(); // Clear Before Search
                 // Root nodes themselves are never read. Only their direct children are passed to
                 // SearchMessages, which then recurses.
-                foreach (TreeNode Nd in treeViewSearch.Nodes)
+                foreach (TreeNode rootNode in treeViewSearch.Nodes)
                 {
                     // Reset before each test, because IsNodeSelected can only set the flag.
                     this.Selected = false;
-                    IsNodeSelected(Nd);
+                    IsNodeSelected(rootNode);
                     if (this.Selected == true)
                     {
-                        foreach (TreeNode tempNode in Nd.Nodes)
+                        foreach (TreeNode tempNode in rootNode.Nodes)
                         {
                             this.Selected = false;
-                            IsNodeSelected(Nd);
+                            IsNodeSelected(rootNode);
                             if (this.Selected == true)
                             {
                                 SearchMessages(tempNode);
@@ -360,13 +360,13 @@ namespace TeldeRen
                     //Iterate Node if SubFolder Exists
                     if (Node.Nodes.Count > 0)
                     {
-                        foreach (TreeNode ND in Node.Nodes)
+                        foreach (TreeNode childNode in Node.Nodes)
                         {
                             this.Selected = false;
                             IsNodeSelected(Node);
                             if (this.Selected == true)
                             {
-                                SearchMessages(ND);
+                                SearchMessages(childNode);
                             }
                         }
                     }
@@ -375,13 +375,13 @@ namespace TeldeRen
                 #region Iterate Nodes Recursively
                 else if (Node.Nodes.Count > 0)
                 {
-                    foreach (TreeNode ND in Node.Nodes)
+                    foreach (TreeNode childNode in Node.Nodes)
                     {
                         this.Selected = false;
                         IsNodeSelected(Node);
                         if (this.Selected == true)
                         {
-                            SearchMessages(ND);
+                            SearchMessages(childNode);
                         }
                     }
                 }

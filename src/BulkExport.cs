@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
@@ -90,17 +89,16 @@ namespace TeldeRen
                     if (!FileExists(file))
                     {
                         FileInfo info = new FileInfo(file);
-                        // Both divisions are integer divisions done before the conversion to
-                        // double, so sizes are truncated whole numbers. Files under 1,024,000
-                        // bytes show in KB, so 1,000,000 bytes gives 976 KB, while 1,500,000 bytes
-                        // gives 1 MB.
+                        // Both divisions are integer divisions, so sizes are truncated whole
+                        // numbers. Files under 1,024,000 bytes show in KB, so 1,000,000 bytes gives
+                        // 976 KB, while 1,500,000 bytes gives 1 MB.
                         if (info.Length < 1024000)
                         {
-                            size = Convert.ToDouble(info.Length / 1024).ToString() + " KB";
+                            size = (info.Length / 1024).ToString() + " KB";
                         }
                         else
                         {
-                            size = Convert.ToDouble(info.Length / 1024 / 1024).ToString() + " MB";
+                            size = (info.Length / 1024 / 1024).ToString() + " MB";
                         }
 
                         mailList.Rows.Add(file, size, "PST", true);
@@ -550,7 +548,6 @@ namespace TeldeRen
             NSFInfo Data = (NSFInfo)Node.Tag;
             string folderName = Data.Title == null ? Node.Text : Data.Title;
             string Name = Node.Name;
-            Hashtable entryTable = new Hashtable();
             try
             {
                 // The titles Calendar and Contacts map to predefined folders, and notebook and "To
@@ -595,7 +592,6 @@ namespace TeldeRen
                             break;
                         }
 
-                        MapiMessage item = new MapiMessage();
                         try
                         {
                             if (Node.Text.Contains("Calendar"))
@@ -620,7 +616,7 @@ namespace TeldeRen
                             }
                             else
                             {
-                                item = NSF.ToMapiMessage(entryRecord);
+                                MapiMessage item = NSF.ToMapiMessage(entryRecord);
                                 NewFolder.AddMapiMessageItem(item);
 
                             }
@@ -650,7 +646,6 @@ namespace TeldeRen
                     catch (Exception) { }
                     entryRecord = folderInfo.GetNextDocument(entryRecord);
                 }
-                entryTable.Clear();
             }
             if (Node.Nodes.Count > 0)
             {
@@ -681,7 +676,6 @@ namespace TeldeRen
                 if (folderInfo != null && folderInfo.EntryCount > 0)
                 {
                     NotesDocument entryRecord = folderInfo.GetFirstDocument();
-                    MapiContact contact = new MapiContact();
                     while (entryRecord != null)
                     {
                         try
@@ -692,7 +686,6 @@ namespace TeldeRen
                             }
 
                             MapiMessage item = NSF.ToMapiContact(entryRecord);
-                            MapiContact contactItem = (MapiContact)item.ToMapiMessageItem();
                             ContactsFolder.AddMessage(item);
 
                             this.Invoke((MethodInvoker)delegate
@@ -734,7 +727,6 @@ namespace TeldeRen
             // directory tree follows the folder tree.
             string newPath = path + "/" + folderName;
             Directory.CreateDirectory(newPath);
-            Hashtable entryTable = new Hashtable();
             // Only nodes with a title stand for a view; containers only get a directory.
             if (Data.Title != null)
             {
@@ -744,7 +736,6 @@ namespace TeldeRen
                 {
                     if (folderInfo.EntryCount > 0)
                     {
-                        MailMessage message = new MailMessage();
                         MapiCalendar calendar = new MapiCalendar();
                         NotesDocument entryRecord = folderInfo.GetFirstDocument();
                         while (entryRecord != null)
@@ -840,7 +831,6 @@ namespace TeldeRen
                             catch (Exception) { }
                             entryRecord = folderInfo.GetNextDocument(entryRecord);
                         }
-                        entryTable.Clear();
                     }
                 }
             }
@@ -1010,11 +1000,11 @@ namespace TeldeRen
                     FileInfo info = new FileInfo(openFileDialog.FileName);
                     if (info.Length < 1024000)
                     {
-                        size = Convert.ToDouble(info.Length / 1024).ToString() + " KB";
+                        size = (info.Length / 1024).ToString() + " KB";
                     }
                     else
                     {
-                        size = Convert.ToDouble(info.Length / 1024 / 1024).ToString() + " MB";
+                        size = (info.Length / 1024 / 1024).ToString() + " MB";
                     }
 
                     mailList.Rows.Add(openFileDialog.FileName, size, "PST", true);
@@ -1086,11 +1076,11 @@ namespace TeldeRen
                         FileInfo info = new FileInfo(file);
                         if (info.Length < 1024000)
                         {
-                            size = Convert.ToDouble(info.Length / 1024).ToString() + " KB";
+                            size = (info.Length / 1024).ToString() + " KB";
                         }
                         else
                         {
-                            size = Convert.ToDouble(info.Length / 1024 / 1024).ToString() + " MB";
+                            size = (info.Length / 1024 / 1024).ToString() + " MB";
                         }
 
                         mailList.Rows.Add(file, size, "PST", true);
@@ -1156,11 +1146,11 @@ namespace TeldeRen
                             FileInfo info = new FileInfo(file);
                             if (info.Length < 1024000)
                             {
-                                size = Convert.ToDouble(info.Length / 1024).ToString() + " KB";
+                                size = (info.Length / 1024).ToString() + " KB";
                             }
                             else
                             {
-                                size = Convert.ToDouble(info.Length / 1024 / 1024).ToString() + " MB";
+                                size = (info.Length / 1024 / 1024).ToString() + " MB";
                             }
                             mailList.Rows.Add(file, size, "PST", true);
                         }

@@ -92,7 +92,7 @@ namespace TeldeRen
             TreeViewMail = tree;
             ExcludeAll = excludeAll;
             //To get NSF File Size
-            FileSize = new FileInfo(((NSFInfo)(TreeViewMail.Nodes[0].Tag)).File).Length;
+            FileSize = new FileInfo(((NSFInfo)TreeViewMail.Nodes[0].Tag).File).Length;
         }
 
         #endregion
@@ -176,9 +176,8 @@ namespace TeldeRen
                             else
                             {
                                 //Variable to calculate No. of splits
-                                long size = 0;
                                 //Get size of NSF File
-                                size = new FileInfo(((NSFInfo)(Node.Tag)).File).Length;
+                                long size = new FileInfo(((NSFInfo)Node.Tag).File).Length;
 
                                 //loop for Nodes inside the source treeview
                                 foreach (TreeNode childNode in Node.Nodes)
@@ -194,7 +193,7 @@ namespace TeldeRen
                                     try
                                     {
                                         //Calculation of size to be split
-                                        long splitSize = (long)((SplitUnit == "MB") ? SplitSize * (1000000) : SplitSize * (1000000000));
+                                        long splitSize = (long)(SplitUnit == "MB" ? SplitSize * 1000000 : SplitSize * 1000000000);
                                         // This is integer division of the source file size by the
                                         // chunk size, worked out before it becomes the progress
                                         // maximum. With "MB" a chunk is SplitSize × 1,000,000
@@ -819,7 +818,6 @@ namespace TeldeRen
 
                         NotesDocument getDoc = folderInfo.GetFirstDocument();
 
-                        MapiContact contact = new MapiContact();
                         //Loop through to export all items
                         while (getDoc != null)
                         {
@@ -836,7 +834,7 @@ namespace TeldeRen
                                 //Get Contact
                                 MapiMessage Msg = NSF.ToMapiContact(getDoc);
                                 //Convert to MapiContact
-                                contact = (MapiContact)Msg.ToMapiMessageItem();
+                                MapiContact contact = (MapiContact)Msg.ToMapiMessageItem();
 
                                 //Save in .vcf format
                                 contact.Save(AppendFileNumberIfExists(temp + "/" + ToFileName(contact.NameInfo.DisplayName) + ".vcf", ".vcf"), ContactSaveFormat.VCard);
@@ -935,7 +933,6 @@ namespace TeldeRen
 
                         NotesDocument getDoc = folderInfo.GetFirstDocument();
 
-                        MapiContact contact = new MapiContact();
                         //Loop through to export all items
                         while (getDoc != null)
                         {
@@ -949,7 +946,7 @@ namespace TeldeRen
                                 //Get Contact
                                 MapiMessage Msg = NSF.ToMapiContact(getDoc);
                                 //Convert to MapiContact
-                                contact = (MapiContact)Msg.ToMapiMessageItem();
+                                MapiContact contact = (MapiContact)Msg.ToMapiMessageItem();
 
                                 //Add to .pst
                                 ContactsFolder.AddMessage(Msg);
@@ -1069,7 +1066,6 @@ namespace TeldeRen
 
                         NotesDocument getDoc = folderInfo.GetFirstDocument();
 
-                        MapiContact contact = new MapiContact();
                         //Loop through to export all items
                         while (getDoc != null)
                         {
@@ -1085,7 +1081,7 @@ namespace TeldeRen
                                 //Get Contact
                                 MapiMessage Msg = NSF.ToMapiContact(getDoc);
                                 //Convert to MapiContact
-                                contact = (MapiContact)Msg.ToMapiMessageItem();
+                                MapiContact contact = (MapiContact)Msg.ToMapiMessageItem();
 
                                 //Birthday if set
                                 string bday;
@@ -1367,7 +1363,6 @@ namespace TeldeRen
                                 {
                                     break;
                                 }
-                                MapiMessage message = new MapiMessage();
                                 try
                                 {
                                     // This checks for the same Calendar / Contacts / notebook / To
@@ -1427,7 +1422,7 @@ namespace TeldeRen
                                     }
                                     else
                                     {
-                                        message = NSF.ToMapiMessage(getDoc);
+                                        var message = NSF.ToMapiMessage(getDoc);
                                         this.Invoke(
                                         new MethodInvoker(
                                             delegate
@@ -1526,7 +1521,7 @@ namespace TeldeRen
         {
             int i = 0;             //Loop variable
             NSFInfo NsfInfo = (NSFInfo)Node.Tag;    //To store mail related information
-            string folderName = (NsfInfo.Title); //Folder name
+            string folderName = NsfInfo.Title; //Folder name
             string folderId = Node.Name;        //For ID of Mail DB
             try
             {
@@ -1567,8 +1562,7 @@ namespace TeldeRen
                         {
                             try
                             {
-                                MapiMessage message = new MapiMessage();
-                                message = NSF.ToMapiMessage(getDoc);
+                                MapiMessage message = NSF.ToMapiMessage(getDoc);
                                 this.Invoke(
                                 new MethodInvoker(
                                     delegate
@@ -2085,8 +2079,7 @@ namespace TeldeRen
         {
             // format must include its leading dot, such as ".ics". The item is always saved as ICS
             // whatever extension is given.
-            string subline;
-            subline = sub;
+            string subline = sub;
             if (subline == "" || subline == null)
             {
                 subline = "(no subject)";

@@ -346,7 +346,7 @@ namespace TeldeRen
 		}
 		private void InitializeComponent()
 		{
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(TeldeRen.ExportSelectedMails));
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ExportSelectedMails));
 			this.labelDate = new System.Windows.Forms.Label();
 			this.labelSubject = new System.Windows.Forms.Label();
 			this.labelFrom = new System.Windows.Forms.Label();

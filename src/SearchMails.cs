@@ -216,7 +216,6 @@ namespace TeldeRen
                 else
                     name = Node.Text;
                 folderId = Node.Name;
-                int i = 0;  // Incremental Identity For Each Mail Message
                 // Unchecked nodes are not read but are still walked, because a checked folder may
                 // sit below them.
                 if (Node.Checked)
@@ -235,7 +234,7 @@ namespace TeldeRen
                         {
                             try
                             {
-                                MapiMessage message = new MapiMessage();
+                                MapiMessage message;
                                 // The first test that matches picks the converter: "Calendar" in
                                 // the node text, then "notebook" in the file name, then "To do's"
                                 // in the node name. Everything else is read as mail.
@@ -340,7 +339,6 @@ namespace TeldeRen
                                 {
 
                                 }
-                                i++;
                             }
                             catch (Exception)
                             {
@@ -353,8 +351,6 @@ namespace TeldeRen
                         }
                     }
                     #endregion
-
-                    i = 0;
                     #endregion
                     #region Sub Folders Recursion
                     //Iterate Node if SubFolder Exists

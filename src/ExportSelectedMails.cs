@@ -26,39 +26,8 @@ namespace TeldeRen
 		/// Characters replaced with '-' in subject and sender before they go into a file name. The
 		/// list covers those Windows forbids in names plus a few more.
 		/// </summary>
-		private char[] InvalidChars = new char[14]
-		{
-			'\\',
-			'/',
-			':',
-			'*',
-			'?',
-			'"',
-			'<',
-			'>',
-			'|',
-			'[',
-			']',
-			'^',
-			'`',
-			'~'
-		};
-		private char[] EntryCountChars = new char[13]
-		{
-			'0',
-			'1',
-			'2',
-			'3',
-			'4',
-			'5',
-			'6',
-			'7',
-			'8',
-			'9',
-			'(',
-			')',
-			' '
-		};
+		private char[] InvalidChars = new char[] { '\\', '/', ':', '*', '?', '"', '<', '>', '|', '[', ']', '^', '`', '~' };
+		private char[] EntryCountChars = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', '(', ')', ' ' };
 		private IContainer components = null;
 		private Label labelDate;
 		private Label labelSubject;
@@ -81,7 +50,7 @@ namespace TeldeRen
 			NSFFilePath = nsfpath;
 			FolderName = foldername;
 			ExportingThread = new Thread(Export);
-			base.Shown += delegate { ExportingThread.Start(); };
+			Shown += delegate { ExportingThread.Start(); };
 		}
 		private void Export()
 		{
@@ -127,7 +96,7 @@ namespace TeldeRen
 					MessageBox.Show(this, FailedCount + " Messages Could Not Be Exported In " + Format.ToUpper() + " Format!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 				// Setting DialogResult closes the form if it was opened with ShowDialog.
-				base.DialogResult = DialogResult.OK;
+				DialogResult = DialogResult.OK;
 			}));
 		}
 		private void ExportMessage(MapiMessage message)
@@ -355,7 +324,7 @@ namespace TeldeRen
 			this.labelProgress = new System.Windows.Forms.Label();
 			this.progressBarExport = new System.Windows.Forms.ProgressBar();
 			((System.ComponentModel.ISupportInitialize)this.pictureBox1).BeginInit();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.labelDate.AutoSize = true;
 			this.labelDate.Location = new System.Drawing.Point(168, 78);
 			this.labelDate.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -412,28 +381,28 @@ namespace TeldeRen
 			this.progressBarExport.Name = "progressBarExport";
 			this.progressBarExport.Size = new System.Drawing.Size(695, 28);
 			this.progressBarExport.TabIndex = 34;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
-			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(732, 293);
-			base.Controls.Add(this.labelDate);
-			base.Controls.Add(this.labelSubject);
-			base.Controls.Add(this.labelFrom);
-			base.Controls.Add(this.pictureBox1);
-			base.Controls.Add(this.btnAbort);
-			base.Controls.Add(this.labelProgress);
-			base.Controls.Add(this.progressBarExport);
-			base.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
-			base.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
-			base.MaximizeBox = false;
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(732, 293);
+			this.Controls.Add(this.labelDate);
+			this.Controls.Add(this.labelSubject);
+			this.Controls.Add(this.labelFrom);
+			this.Controls.Add(this.pictureBox1);
+			this.Controls.Add(this.btnAbort);
+			this.Controls.Add(this.labelProgress);
+			this.Controls.Add(this.progressBarExport);
+			this.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
+			this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+			this.MaximizeBox = false;
 			this.MaximumSize = new System.Drawing.Size(750, 340);
-			base.MinimizeBox = false;
+			this.MinimizeBox = false;
 			this.MinimumSize = new System.Drawing.Size(750, 340);
-			base.Name = "ExportSelectedMails";
-			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Name = "ExportSelectedMails";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Import Selected Mails";
 			((System.ComponentModel.ISupportInitialize)this.pictureBox1).EndInit();
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

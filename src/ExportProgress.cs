@@ -138,37 +138,37 @@ namespace TeldeRen
                           + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".pst";
 
                         //Create .pst File
-                        using (PersonalStorage p = PersonalStorage.Create(pst_path, FileFormatVersion.Unicode))
+                        using (PersonalStorage pst = PersonalStorage.Create(pst_path, FileFormatVersion.Unicode))
                         {
                             //Display name for .pst 
-                            p.Store.ChangeDisplayName(System.IO.Path.GetFileNameWithoutExtension(Node.Text));
+                            pst.Store.ChangeDisplayName(System.IO.Path.GetFileNameWithoutExtension(Node.Text));
 
                             //check if it's addressbook then call separate function to export addressbook
                             if (Node.Text.Contains("names"))
                             {
-                                FolderInfo f = null;
+                                FolderInfo contactsFolder = null;
                                 try
                                 {
                                     //Create new FolderInfo named Contacts
-                                    f = p.GetPredefinedFolder(StandardIpmFolder.Contacts);
+                                    contactsFolder = pst.GetPredefinedFolder(StandardIpmFolder.Contacts);
                                     // GetPredefinedFolder gives null when the store has no
                                     // Contacts folder yet, so the folder is created here.
-                                    if (f == null)
+                                    if (contactsFolder == null)
                                     {
-                                        f = p.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
+                                        contactsFolder = pst.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
                                     }
                                 }
                                 catch (Exception ex)
                                 {
                                     //Create new FolderInfo named Contacts
-                                    f = p.GetPredefinedFolder(StandardIpmFolder.Contacts);
+                                    contactsFolder = pst.GetPredefinedFolder(StandardIpmFolder.Contacts);
                                 }
                                 //loop for folder inside the AddressBook
                                 foreach (TreeNode childNode in Node.Nodes)
                                 {
                                     //ExportContactsPST to export contacts of every
                                     //nodes in TreeView to .pst
-                                    ExportContactsPST(childNode, f);
+                                    ExportContactsPST(childNode, contactsFolder);
 
                                 }
                             }
@@ -183,11 +183,11 @@ namespace TeldeRen
                                 foreach (TreeNode childNode in Node.Nodes)
                                 {
                                     //ExportAll function for exporting NSF mail db in .pst
-                                    ExportAllPST(p, childNode, p.RootFolder);
+                                    ExportAllPST(pst, childNode, pst.RootFolder);
                                 }
 
                                 // Splitting runs after every folder of this source has been
-                                // written, and while p is still open inside its using block.
+                                // written, and while pst is still open inside its using block.
                                 if (SplitPST)
                                 {
                                     try
@@ -219,12 +219,12 @@ namespace TeldeRen
 
 
                                         //To register event which fires when storage is processed for Split
-                                        p.StorageProcessed += new StorageProcessedEventHandler(PstSplit_OnStorageProcessed);
+                                        pst.StorageProcessed += new StorageProcessedEventHandler(PstSplit_OnStorageProcessed);
                                         //To register event which fires when a MAPI message or a message item is moved to another folder or to the source location
-                                        p.ItemMoved += new ItemMovedEventHandler(PstSplit_OnItemMoved);
+                                        pst.ItemMoved += new ItemMovedEventHandler(PstSplit_OnItemMoved);
 
                                         //Splitting .pst
-                                        p.SplitInto(splitSize, DestinationPath + "/");
+                                        pst.SplitInto(splitSize, DestinationPath + "/");
 
                                         //Set message in progress label
                                         this.Invoke(
@@ -386,10 +386,10 @@ namespace TeldeRen
                         else
                         {
                             //Create Mbox file
-                            using (FileStream f = new FileStream(temp_Destination_path + "/" + System.IO.Path.GetFileNameWithoutExtension(Folder.Text) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".mbox", FileMode.Create, FileAccess.ReadWrite))
+                            using (FileStream stream = new FileStream(temp_Destination_path + "/" + System.IO.Path.GetFileNameWithoutExtension(Folder.Text) + DateTime.Now.ToLongTimeString().Replace(":", "").Replace("/", "") + ".mbox", FileMode.Create, FileAccess.ReadWrite))
                             {
                                 //Mbox writer for the file
-                                using (MboxrdStorageWriter mbox = new MboxrdStorageWriter(f, false))
+                                using (MboxrdStorageWriter mbox = new MboxrdStorageWriter(stream, false))
                                 {
                                     //Loop for Nodes inside Node
                                     foreach (TreeNode Node in Folder.Nodes)
